@@ -1,0 +1,309 @@
+using System;
+using System.IO;
+using Microsoft.VisualBasic;
+using Microsoft.VisualBasic.CompilerServices;
+namespace HundredMilesSoftware.UltraID3Lib {
+    /// <summary>
+    /// Reverb frame
+    /// </summary>
+    public class ID3ReverbFrame : ID3Frame {
+        /// <summary>
+        /// Frame identifier. The layout is fixed at 12 bytes.
+        /// </summary>
+        const string fFrameID = "RVRB";
+
+        // Reverb left, reverb right
+        short reverbLeftMS;
+        short reverbRightMS;
+
+        // Reverb bounces left, reverb bounces right
+        byte reverbBouncesLeft;
+        byte reverbBouncesRight;
+
+        // Reverb feedback left to left, reverb feedback left to right, 
+        // reverb feedback right to right, reverb feedback right to left
+        byte reverbFeedbackLeftToLeft;
+        byte reverbFeedbackLeftToRight;
+        byte reverbFeedbackRightToRight;
+        byte reverbFeedbackRightToLeft;
+
+        // premix left to right, premix right to left
+        byte premixLeftToRight;
+        byte premixRightToLeft;
+
+        /// <summary>
+        /// Creates a new reverb frame
+        /// </summary>
+        public ID3ReverbFrame() {
+        }
+
+        /// <summary>
+        /// Offsets 0 to 3 hold two 16-bit times, and bytes 4 to 11 each hold a single value. At
+        /// least 12 bytes are required, because shorter input throws on indexing.
+        /// </summary>
+        internal ID3ReverbFrame(byte[] rawBytes) {
+
+            // splits the array up into separate pieces...
+
+            // -- part1 --
+            // Reverb left (ms) 
+            // Reverb right (ms)
+            byte[] reverbLeftMSBytes = Bits.GetBytes0Based(rawBytes, 0, 2);
+            this.reverbLeftMS = Bits.ToInt16(reverbLeftMSBytes);
+            byte[] reverbRightMSBytes = Bits.GetBytes0Based(rawBytes, 2, 2);
+            this.reverbRightMS = Bits.ToInt16(reverbRightMSBytes);
+
+            // -- part2 --
+            // BB 	Reverb bounces, left
+            // BB 	Reverb bounces, right
+            this.reverbBouncesLeft = rawBytes[4];
+            this.reverbBouncesRight = rawBytes[5];
+
+            // -- part3 --
+            // xx	Reverb feedback, left to left
+            // xx	Reverb feedback, left to right
+            // xx 	Reverb feedback, right to right
+            // xx	Reverb feedback, right to left
+            this.reverbFeedbackLeftToLeft = rawBytes[6];
+            this.reverbFeedbackLeftToRight = rawBytes[7];
+            this.reverbFeedbackRightToRight = rawBytes[8];
+            this.reverbFeedbackRightToLeft = rawBytes[9];
+
+            // -- part4 --
+            // xx	Premix left to right
+            // xx	Premix right to left
+            this.premixLeftToRight = rawBytes[10];
+            this.premixRightToLeft = rawBytes[11];
+
+        }
+
+        /// <summary>
+        /// Reverb frame
+        /// </summary>
+        public override string FrameID {
+            get {
+                return fFrameID;
+            }
+        }
+
+        /// <summary>
+        /// Gets the type of this frame
+        /// </summary>
+        public override FrameTypes FrameType {
+            get {
+                // This returns the relative volume adjustment type, not a separate reverb type.
+                return FrameTypes.RelativeVolumeAdjustment;
+            }
+        }
+
+        /// <summary>
+        /// Gets the name of this frame
+        /// </summary>
+        public override string FrameName {
+            get {
+                return "Reverb";
+            }
+        }
+
+        /// <summary>
+        /// Gets the description of this frame
+        /// </summary>
+        public override string FrameDescription {
+            get {
+                return "Reverberation settings";
+            }
+        }
+
+        /// <summary>
+        /// Tells whether this frame has been set to useful values
+        /// </summary>
+        /// <value>True, if this frame has been set to useful values, otherwise false</value>
+        public override bool IsSet {
+            get {
+                bool fReturn;
+
+                // Any positive value marks the frame as set. If every field is zero, nothing is
+                // worth writing.
+                if (this.reverbLeftMS > 0) {
+                    fReturn = true;
+                } else if (this.reverbRightMS > 0) {
+                    fReturn = true;
+                } else if (this.reverbBouncesLeft > 0) {
+                    fReturn = true;
+                } else if (this.reverbBouncesRight > 0) {
+                    fReturn = true;
+                } else if (this.reverbFeedbackLeftToLeft > 0) {
+                    fReturn = true;
+                } else if (this.reverbFeedbackLeftToRight > 0) {
+                    fReturn = true;
+                } else if (this.reverbFeedbackRightToRight > 0) {
+                    fReturn = true;
+                } else if (this.reverbFeedbackRightToLeft > 0) {
+                    fReturn = true;
+                } else if (this.premixLeftToRight > 0) {
+                    fReturn = true;
+                } else if (this.premixRightToLeft > 0) {
+                    fReturn = true;
+                } else {
+                    fReturn = false;
+                }
+
+                return (fReturn);
+            }
+        }
+
+        internal override byte[] GetFrameBytes() {
+            MemoryStream memoryStream = new MemoryStream();
+            BinaryWriter binaryWriter = new BinaryWriter(memoryStream);
+
+            var _with1 = binaryWriter;
+
+            // The write order mirrors the reading constructor byte for byte. The times go through
+            // Bits so that they use the same byte order Bits.ToInt16 expects.
+            _with1.Write(Bits.GetBytes(this.reverbLeftMS));
+            _with1.Write(Bits.GetBytes(this.reverbRightMS));
+            _with1.Write(this.reverbBouncesLeft);
+            _with1.Write(this.reverbBouncesRight);
+            _with1.Write(this.reverbFeedbackLeftToLeft);
+            _with1.Write(this.reverbFeedbackLeftToRight);
+            _with1.Write(this.reverbFeedbackRightToRight);
+            _with1.Write(this.reverbFeedbackRightToLeft);
+            _with1.Write(this.premixLeftToRight);
+            _with1.Write(this.premixRightToLeft);
+
+            _with1 = null;
+
+            return (memoryStream.ToArray());
+        }
+
+        /// <summary>
+        /// Gets this reverb as a string
+        /// </summary>
+        /// <returns>String representation of this reverb frame</returns>
+        public override string ToString() {
+            string fStringReturn;
+            fStringReturn = string.Format("Reverb Left (MS): {0}; Reverb Right (MS): {1}; Reverb Bounces Left: {2}; Reverb Bounces Right: {3}; Reverb Feedback Left To Left: {4}; Reverb Feedback Left To Right: {5}; Reverb Feedback Right To Right: {6}; Reverb Feedback Right To Left: {7}; Premix Left To Right: {8}; Premix Right To Left: {9}", this.reverbLeftMS, this.reverbRightMS, this.reverbBouncesLeft, this.reverbBouncesRight, this.reverbFeedbackLeftToLeft, this.reverbFeedbackLeftToRight, this.reverbFeedbackRightToRight, this.reverbFeedbackRightToLeft, this.premixLeftToRight, this.premixRightToLeft);
+            return (fStringReturn);
+        }
+
+        /// <summary>
+        /// Gets and sets Reverb left (MS)
+        /// </summary>
+        public short ReverbLeftMS {
+            get {
+                return this.reverbLeftMS;
+            }
+            set {
+                this.reverbLeftMS = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets and sets Reverb right (MS)
+        /// </summary>
+        public short ReverbRightMS {
+            get {
+                return this.reverbRightMS;
+            }
+            set {
+                this.reverbRightMS = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets and sets reverb bounces to left
+        /// </summary>
+        public byte ReverbBouncesLeft {
+            get {
+                return this.reverbBouncesLeft;
+            }
+            set {
+                this.reverbBouncesLeft = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets and sets reverb bounces to right
+        /// </summary>
+        public byte ReverbBouncesRight {
+            get {
+                return this.reverbBouncesRight;
+            }
+            set {
+                this.reverbBouncesRight = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets and sets Reverb feedback, left to left
+        /// </summary>
+        public byte ReverbFeedbackLeftToLeft {
+            get {
+                return this.reverbFeedbackLeftToLeft;
+            }
+            set {
+                this.reverbFeedbackLeftToLeft = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets and sets Reverb feedback, left to right
+        /// </summary>
+        public byte ReverbFeedbackLeftToRight {
+            get {
+                return this.reverbFeedbackLeftToRight;
+            }
+            set {
+                this.reverbFeedbackLeftToRight = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets and sets Reverb feedback, right to right
+        /// </summary>
+        public byte ReverbFeedbackRightToRight {
+            get {
+                return this.reverbFeedbackRightToRight;
+            }
+            set {
+                this.reverbFeedbackRightToRight = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets and sets Reverb feedback, right to left
+        /// </summary>
+        public byte ReverbFeedbackRightToLeft {
+            get {
+                return this.reverbFeedbackRightToLeft;
+            }
+            set {
+                this.reverbFeedbackRightToLeft = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets and sets Premix left to right
+        /// </summary>
+        public byte PremixLeftToRight {
+            get {
+                return this.premixLeftToRight;
+            }
+            set {
+                this.premixLeftToRight = value;
+            }
+        }
+
+        /// <summary>
+        /// Gets and sets Premix right to left
+        /// </summary>
+        public byte PremixRightToLeft {
+            get {
+                return this.premixRightToLeft;
+            }
+            set {
+                this.premixRightToLeft = value;
+            }
+        }
+    }
+}

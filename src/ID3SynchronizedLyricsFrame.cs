@@ -1,0 +1,342 @@
+using Microsoft.VisualBasic.CompilerServices;
+using System;
+using System.IO;
+
+namespace HundredMilesSoftware.UltraID3Lib
+{
+	/// <summary>
+	/// SYLT frame: an encoding byte, a 3-char language, unit and content type bytes, a terminated
+	/// description, then pairs of lyric text and a 4-byte position.
+	/// </summary>
+	public class ID3SynchronizedLyricsFrame : ID3Frame
+	{
+		private TextEncodingTypes textEncodingType;
+
+		private char[] language;
+
+		private SynchronizedLyricsPositionUnits positionUnit;
+
+		private SynchronizedLyricsContentTypes contentType;
+
+		private string description;
+
+		private SynchronizedLyricCollection synchronizedLyrics;
+
+		private const string FrameIdentifier = "SYLT";
+
+		public ID3SynchronizedLyricsFrame()
+		{
+			this.language = ID3Helper.EmptyLanguage();
+			this.positionUnit = SynchronizedLyricsPositionUnits.Milliseconds;
+			this.contentType = SynchronizedLyricsContentTypes.Lyrics;
+			this.description = string.Empty;
+			this.synchronizedLyrics = new SynchronizedLyricCollection(this);
+			this.textEncodingType = TextEncodingTypes.ISO88591;
+		}
+
+		public ID3SynchronizedLyricsFrame(TextEncodingTypes textEncodingType)
+		{
+			this.language = ID3Helper.EmptyLanguage();
+			this.positionUnit = SynchronizedLyricsPositionUnits.Milliseconds;
+			this.contentType = SynchronizedLyricsContentTypes.Lyrics;
+			this.description = string.Empty;
+			this.synchronizedLyrics = new SynchronizedLyricCollection(this);
+			this.textEncodingType = textEncodingType;
+		}
+
+		internal ID3SynchronizedLyricsFrame(byte[] frameContent)
+		{
+			this.language = ID3Helper.EmptyLanguage();
+			this.positionUnit = SynchronizedLyricsPositionUnits.Milliseconds;
+			this.contentType = SynchronizedLyricsContentTypes.Lyrics;
+			this.description = string.Empty;
+			this.synchronizedLyrics = new SynchronizedLyricCollection(this);
+			try
+			{
+				// Fixed offsets: byte 0 is the encoding, bytes 1-3 the language, 4 the position
+				// unit, 5 the content type, and the description starts at 6.
+				this.TextEncodingType = (TextEncodingTypes)frameContent[0];
+				char[] chars = ID3Helper.Latin1Encoding().GetChars(frameContent, 1, 3);
+				try
+				{
+					// A bad language code is recorded and decoding goes on, so the frame keeps the
+					// empty language.
+					this.Language = ID3Helper.ValidateLanguage(this, chars);
+				}
+				catch (ID3v2InvalidLanguageCodeFrameException ex)
+				{
+					ProjectData.SetProjectError(ex);
+					ID3v2InvalidLanguageCodeFrameException ex2 = ex;
+					Exceptions.Add(ex2);
+					ProjectData.ClearProjectError();
+				}
+				// An undefined unit value makes the setter throw, and the outer catch collects it;
+				// fields after it keep their defaults.
+				this.PositionUnit = (SynchronizedLyricsPositionUnits)frameContent[4];
+				this.ContentType = (SynchronizedLyricsContentTypes)frameContent[5];
+				int num = ID3Helper.FindTerminator(frameContent, 6, this.textEncodingType);
+				this.description = ID3Helper.DecodeString(this, frameContent, 6, checked(num - 6), this.TextEncodingType);
+				// Lyric pairs begin right after the description terminator, which is 1 byte for
+				// ISO-8859-1 and 2 for Unicode.
+				this.synchronizedLyrics = this.ParseSynchronizedLyrics(frameContent, checked(num + ID3Helper.TerminatorLength(this.TextEncodingType)));
+			}
+			catch (ID3TagException ex3)
+			{
+				ProjectData.SetProjectError(ex3);
+				ID3TagException ex4 = ex3;
+				Exceptions.Add(ex4);
+				ProjectData.ClearProjectError();
+			}
+		}
+
+		/// <summary>
+		/// Reads lyric/position pairs until no terminator is left; bytes after the last terminator
+		/// are ignored.
+		/// </summary>
+		private SynchronizedLyricCollection ParseSynchronizedLyrics(byte[] bBytes, int iSyncLyricsStart)
+		{
+			checked
+			{
+				SynchronizedLyricCollection synchronizedLyricCollection = new SynchronizedLyricCollection(this);
+				int num = iSyncLyricsStart;
+				switch (this.TextEncodingType)
+				{
+				// Each entry is text, a null byte, then a 4-byte position; for "Hi" at offset 10
+				// the next entry starts at 10+2+5 = 17.
+				case TextEncodingTypes.ISO88591:
+					while (true)
+					{
+						int num2 = Array.IndexOf<byte>(bBytes, ID3Helper.NullByte(), num);
+						if (num2 <= -1)
+						{
+							break;
+						}
+						string lyric = new string(ID3Helper.Latin1Encoding().GetChars(bBytes, num, num2 - num));
+						byte[] array = ID3Helper.SubArray(bBytes, num2 + 1, 4);
+						int position = ID3Helper.BytesToInt(array);
+						num = num2 + 5;
+						synchronizedLyricCollection.Add(lyric, position);
+					}
+					break;
+				// Same as above with a 2-byte terminator, so the cursor moves 6 bytes past it.
+				case TextEncodingTypes.Unicode:
+					while (true)
+					{
+						int num2 = ID3Helper.FindUnicodeTerminator(bBytes, num);
+						if (num2 <= -1)
+						{
+							break;
+						}
+						string lyric = ID3Helper.DecodeUnicodeString(this, bBytes, num, num2 - num);
+						byte[] array = ID3Helper.SubArray(bBytes, num2 + 2, 4);
+						int position = ID3Helper.BytesToInt(array);
+						num = num2 + 6;
+						synchronizedLyricCollection.Add(lyric, position);
+					}
+					break;
+				}
+				return synchronizedLyricCollection;
+			}
+		}
+
+		public override string FrameID
+		{
+			get
+			{
+				return "SYLT";
+			}
+		}
+
+		public override FrameTypes FrameType
+		{
+			get
+			{
+				return FrameTypes.SynchronizedLyrics;
+			}
+		}
+
+		public override string FrameName
+		{
+			get
+			{
+				return "Synced Lyrics";
+			}
+		}
+
+		public override string FrameDescription
+		{
+			get
+			{
+				return "Synchronized lyric/text";
+			}
+		}
+
+		public TextEncodingTypes TextEncodingType
+		{
+			get
+			{
+				return this.textEncodingType;
+			}
+			set
+			{
+				this.textEncodingType = value;
+			}
+		}
+
+		public string Language
+		{
+			get
+			{
+				string result;
+				// The all-empty language reads back as "", and trailing null padding is trimmed
+				// away.
+				if (Operators.CompareString(new string(this.language), new string(ID3Helper.EmptyLanguage()), TextCompare: false) != 0)
+				{
+					string text = new string(this.language);
+					char[] trimChars = new char[1];
+					result = text.Trim(trimChars);
+				}
+				else
+				{
+					result = string.Empty;
+				}
+				return result;
+			}
+			set
+			{
+				// Only exactly three characters or "" are accepted; anything else throws.
+				if (value.Length == 3)
+				{
+					this.language = value.ToCharArray(0, 3);
+				}
+				else if (Operators.CompareString(value, string.Empty, TextCompare: false) == 0)
+				{
+					this.language = ID3Helper.EmptyLanguage();
+				}
+				else
+				{
+					throw new ID3v2InvalidLanguageCodeFrameException(this, value);
+				}
+			}
+		}
+
+		public string Description
+		{
+			get
+			{
+				return this.description;
+			}
+			set
+			{
+				this.description = value;
+			}
+		}
+
+		public override bool IsSet
+		{
+			get
+			{
+				bool result;
+				// The frame counts as set only when it has at least one lyric entry, whatever the
+				// description holds.
+				if (this.synchronizedLyrics.Count > 0)
+				{
+					result = true;
+				}
+				else
+				{
+					result = false;
+				}
+				return result;
+			}
+		}
+
+		internal override byte[] GetFrameBytes()
+		{
+			MemoryStream memoryStream = new MemoryStream();
+			BinaryWriter binaryWriter = new BinaryWriter(memoryStream);
+			string language = ID3Helper.PadLanguage(this.Language);
+			byte[] bytes = ID3Helper.Latin1Encoding().GetBytes(language);
+			byte[] bytes2 = ID3Helper.EncodeTerminatedString(this, this.description, this.TextEncodingType);
+			BinaryWriter binaryWriter2 = binaryWriter;
+			binaryWriter2.Write((byte)this.TextEncodingType);
+			binaryWriter2.Write(bytes);
+			binaryWriter2.Write((byte)this.positionUnit);
+			binaryWriter2.Write((byte)this.contentType);
+			binaryWriter2.Write(bytes2);
+			// Entries are sorted before writing, so they come out in position order whatever order
+			// they were added in.
+			this.synchronizedLyrics.Sort();
+			foreach (SynchronizedLyric synchronizedLyric in this.synchronizedLyrics)
+			{
+				// Entries that are not set are left out of the output.
+				if (synchronizedLyric.IsSet)
+				{
+					byte[] value = ID3Helper.EncodeTerminatedString(this, synchronizedLyric.Lyric, this.textEncodingType);
+					int? position = synchronizedLyric.Position;
+					byte[] value2 = ID3Helper.IntToBytes(position.Value);
+					binaryWriter2.Write(value);
+					binaryWriter2.Write(value2);
+				}
+			}
+			binaryWriter.Close();
+			return memoryStream.ToArray();
+		}
+
+		public override string ToString()
+		{
+			return string.Format("Description: '{0}'; TimeStamp Format: '{1}'; Content Type: '{2}'; Lyrics Markers: {3}; Language: '{4}'; Text Encoding: {5}", new object[]
+			{
+				this.description,
+				this.positionUnit,
+				this.contentType,
+				this.synchronizedLyrics.Count,
+				this.Language,
+				this.TextEncodingType
+			});
+		}
+
+		public SynchronizedLyricsPositionUnits PositionUnit
+		{
+			get
+			{
+				return this.positionUnit;
+			}
+			set
+			{
+				if (Enum.IsDefined(typeof(SynchronizedLyricsPositionUnits), value))
+				{
+					this.positionUnit = value;
+				}
+				else
+				{
+					throw new ID3SynchronizedLyricsTimeStampUnitException(this, (byte)value);
+				}
+			}
+		}
+
+		public SynchronizedLyricsContentTypes ContentType
+		{
+			get
+			{
+				return this.contentType;
+			}
+			set
+			{
+				this.contentType = value;
+			}
+		}
+
+		public SynchronizedLyricCollection SynchronizedLyrics
+		{
+			get
+			{
+				return this.synchronizedLyrics;
+			}
+			set
+			{
+				this.synchronizedLyrics = value;
+			}
+		}
+	}
+}

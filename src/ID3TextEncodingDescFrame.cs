@@ -1,0 +1,85 @@
+using System;
+using System.IO;
+using Microsoft.VisualBasic.CompilerServices;
+using HundredMilesSoftware.UltraID3Lib;
+
+namespace HundredMilesSoftware.UltraID3Lib
+{
+	/// <summary>
+	/// Base for frames laid out as an encoding byte, a terminated description, then text.
+	/// </summary>
+	public abstract class ID3TextEncodingDescFrame : ID3TextEncodingFrame
+	{
+		private string description;
+
+		protected ID3TextEncodingDescFrame(TextEncodingTypes textEncodingType) : base(textEncodingType)
+		{
+			this.description = string.Empty;
+		}
+
+		protected ID3TextEncodingDescFrame(byte[] frameBytes) : base(TextEncodingTypes.ISO88591)
+		{
+			this.description = string.Empty;
+			TextEncodingTypes textEncodingTypes = (TextEncodingTypes)frameBytes[0];
+			TextEncodingType = textEncodingTypes;
+			try
+			{
+				// Everything after the encoding byte is split at the first terminator matching
+				// that encoding.
+				byte[] array = ID3Helper.SubArray(frameBytes, 1);
+				DescriptionTextPair pair = ID3Helper.SplitDescriptionAndText(this, array, textEncodingTypes);
+				Description = pair.GetDescription();
+				Text = pair.GetText();
+			}
+			catch (ID3TagException ex)
+			{
+				ProjectData.SetProjectError(ex);
+				ID3TagException ex2 = ex;
+				Exceptions.Add(ex2);
+				ProjectData.ClearProjectError();
+			}
+		}
+
+		public string Description
+		{
+			get
+			{
+				return this.description;
+			}
+			set
+			{
+				// Null characters are trimmed from both ends, so stray terminators never reach the
+				// stored description.
+				char[] trimChars = new char[1];
+				this.description = value.Trim(trimChars);
+			}
+		}
+
+		public override string ToString()
+		{
+			return string.Format("{0}: '{1}'; Description: '{2}'; Text Encoding: {3}", new object[]
+			{
+				this.FrameName,
+				this.Text,
+				this.Description,
+				this.TextEncodingType
+			});
+		}
+
+		internal override byte[] GetFrameBytes()
+		{
+			MemoryStream memoryStream = new MemoryStream();
+			BinaryWriter binaryWriter = new BinaryWriter(memoryStream);
+			// The description needs a terminator so a reader can find where the text starts; the
+			// text runs to the end of the frame.
+			byte[] value = ID3Helper.EncodeTerminatedString(this, this.Description, this.TextEncodingType);
+			byte[] value2 = ID3Helper.EncodeString(this, this.Text, this.TextEncodingType);
+			BinaryWriter binaryWriter2 = binaryWriter;
+			binaryWriter2.Write((byte)this.TextEncodingType);
+			binaryWriter2.Write(value);
+			binaryWriter2.Write(value2);
+			binaryWriter.Close();
+			return memoryStream.ToArray();
+		}
+	}
+}

@@ -1,0 +1,123 @@
+using Microsoft.VisualBasic.CompilerServices;
+using System;
+using System.IO;
+using HundredMilesSoftware.UltraID3Lib;
+
+namespace HundredMilesSoftware.UltraID3Lib
+{
+	/// <summary>
+	/// Base for frames laid out as an encoding byte, a 3-char language code, then text.
+	/// </summary>
+	public abstract class ID3TextEncodingLangFrame : ID3TextEncodingFrame
+	{
+		private char[] defaultLanguage;
+
+		private char[] language;
+
+		protected ID3TextEncodingLangFrame(TextEncodingTypes textEncodingType) : base(textEncodingType)
+		{
+			// New frames default to "eng"; frames read from bytes take their language from the
+			// data instead.
+			this.defaultLanguage = new char[] { 'e', 'n', 'g' };
+			this.language = this.defaultLanguage;
+		}
+
+		protected ID3TextEncodingLangFrame(byte[] frameBytes) : base(TextEncodingTypes.ISO88591)
+		{
+			this.defaultLanguage = new char[] { 'e', 'n', 'g' };
+			TextEncodingTypes textEncodingTypes = (TextEncodingTypes)frameBytes[0];
+			base.TextEncodingType = textEncodingTypes;
+			char[] chars = ID3Helper.Latin1Encoding().GetChars(frameBytes, 1, 3);
+			string language;
+			try
+			{
+				// An invalid language is recorded and replaced with "", so the text is still
+				// decoded.
+				language = ID3Helper.ValidateLanguage(this, chars);
+			}
+			catch (ID3v2InvalidLanguageCodeFrameException ex)
+			{
+				ProjectData.SetProjectError(ex);
+				ID3v2InvalidLanguageCodeFrameException ex2 = ex;
+				language = string.Empty;
+				Exceptions.Add(ex2);
+				ProjectData.ClearProjectError();
+			}
+			try
+			{
+				// Language and Text are set only once the text decodes; if decoding fails both
+				// stay at their initial values.
+				string text = ID3Helper.DecodeString(this, frameBytes, 4, textEncodingTypes);
+				this.Language = language;
+				this.Text = text;
+			}
+			catch (ID3TagException ex3)
+			{
+				ProjectData.SetProjectError(ex3);
+				ID3TagException ex4 = ex3;
+				Exceptions.Add(ex4);
+				ProjectData.ClearProjectError();
+			}
+		}
+
+		public string Language
+		{
+			get
+			{
+				string result;
+				if (Operators.CompareString(new string(this.language), new string(ID3Helper.EmptyLanguage()), TextCompare: false) != 0)
+				{
+					string text = new string(this.language);
+					char[] trimChars = new char[1];
+					result = text.Trim(trimChars);
+				}
+				else
+				{
+					result = string.Empty;
+				}
+				return result;
+			}
+			set
+			{
+				if (value.Length == 3)
+				{
+					this.language = value.ToCharArray(0, 3);
+				}
+				else if (Operators.CompareString(value, string.Empty, TextCompare: false) == 0)
+				{
+					this.language = ID3Helper.EmptyLanguage();
+				}
+				else
+				{
+					throw new ID3v2InvalidLanguageCodeFrameException(this, value);
+				}
+			}
+		}
+
+		public override string ToString()
+		{
+			return string.Format("{0}: '{1}'; Language: '{2}'; Text Encoding: '{3}'", new object[]
+			{
+				this.FrameName,
+				this.Text,
+				this.Language,
+				this.TextEncodingType
+			});
+		}
+
+		internal override byte[] GetFrameBytes()
+		{
+			MemoryStream memoryStream = new MemoryStream();
+			BinaryWriter binaryWriter = new BinaryWriter(memoryStream);
+			byte[] value = ID3Helper.EncodeString(this, this.Text, this.TextEncodingType);
+			BinaryWriter binaryWriter2 = binaryWriter;
+			binaryWriter2.Write((byte)this.TextEncodingType);
+			// Writes the raw three chars of the language field, so an empty language is written as
+			// its stored padding.
+			binaryWriter2.Write(this.language);
+			binaryWriter2.Write(value);
+			binaryWriter.Close();
+			return memoryStream.ToArray();
+		}
+	}
+}
