@@ -46,12 +46,12 @@ namespace HundredMilesSoftware.UltraID3Lib
 
         }
 
-        public ID3DurationMillisecondsFrame() : base(TextEncodingTypes.Iso88591)
+        public ID3DurationMillisecondsFrame() : base(TextEncodingTypes.ISO88591)
         {
         }
 
         public ID3DurationMillisecondsFrame(long durationMilliseconds)
-          : base(TextEncodingTypes.Iso88591)
+          : base(TextEncodingTypes.ISO88591)
         {
             this.DurationMilliseconds = durationMilliseconds;
         }

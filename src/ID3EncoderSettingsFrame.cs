@@ -24,7 +24,7 @@ namespace HundredMilesSoftware.UltraID3Lib
         /// contains.
         /// </summary>
         public ID3EncoderSettingsFrame(string encoderSettings)
-          : base(TextEncodingTypes.Iso88591)
+          : base(TextEncodingTypes.ISO88591)
         {
             Text = encoderSettings;
         }

@@ -24,7 +24,7 @@ namespace HundredMilesSoftware.UltraID3Lib
         /// for other characters.
         /// </summary>
         public ID3FileOwnerFrame(string fileOwner)
-            : base(TextEncodingTypes.Iso88591)
+            : base(TextEncodingTypes.ISO88591)
         {
             Text = fileOwner;
         }

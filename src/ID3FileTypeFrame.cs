@@ -23,7 +23,7 @@ namespace HundredMilesSoftware.UltraID3Lib
         /// A string passed here is always tagged as ISO-8859-1 encoded.
         /// </summary>
         public ID3FileTypeFrame(string fileType)
-            : base(TextEncodingTypes.Iso88591)
+            : base(TextEncodingTypes.ISO88591)
         {
             Text = fileType;
         }

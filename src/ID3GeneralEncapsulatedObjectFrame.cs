@@ -47,21 +47,21 @@ namespace HundredMilesSoftware.UltraID3Lib
                 // encoding; -1 when none is found makes the length negative and lands in the
                 // general catch.
                 int nullPos = Array.IndexOf<byte>(frameBytes, 0, 1);
-                MIMEType = this.GetString(frameBytes, 1, nullPos - 1, textEncoding);
+                MIMEType = ID3Helper.DecodeString(this, frameBytes, 1, nullPos - 1, textEncoding);
 
                 int startPos = nullPos + 1;
-                int endPos = this.GetNullCharacterPosition(frameBytes, startPos, textEncoding);
-                this.m_fileName = this.GetString(frameBytes, startPos, endPos - startPos, textEncoding);
+                int endPos = ID3Helper.FindTerminator(frameBytes, startPos, textEncoding);
+                this.m_fileName = ID3Helper.DecodeString(this, frameBytes, startPos, endPos - startPos, textEncoding);
 
                 // The terminator after the file name and description is one or two bytes depending
                 // on the encoding, so the start positions step by that size.
-                int nullCharSize = base.GetNullCharacterSize(textEncoding);
+                int nullCharSize = ID3Helper.TerminatorLength(textEncoding);
                 startPos = endPos + nullCharSize;
-                endPos = this.GetNullCharacterPosition(frameBytes, startPos, textEncoding);
-                Description = this.GetString(frameBytes, startPos, endPos - startPos, textEncoding);
+                endPos = ID3Helper.FindTerminator(frameBytes, startPos, textEncoding);
+                Description = ID3Helper.DecodeString(this, frameBytes, startPos, endPos - startPos, textEncoding);
 
                 startPos = endPos + nullCharSize;
-                this.m_encapsulatedObject = this.GetBytes(frameBytes, startPos);
+                this.m_encapsulatedObject = ID3Helper.SubArray(frameBytes, startPos);
             }
             catch (ID3TagException ex)
             {
@@ -131,11 +131,11 @@ namespace HundredMilesSoftware.UltraID3Lib
             System.IO.MemoryStream ms = new System.IO.MemoryStream();
             System.IO.BinaryWriter bw = new System.IO.BinaryWriter(ms);
 
-            // The MIME type and description go through CurentEncoding while the file name goes
-            // through GetDataBytes, so the terminators written differ between them.
-            byte[] mimeTypeBytes = base.CurentEncoding.GetBytes(this.MIMEType);
-            byte[] fileNameBytes = this.GetDataBytes(this.FileName, this.TextEncodingType);
-            byte[] descBytes = base.CurentEncoding.GetBytes(this.Description);
+            // The MIME type and description go through EncodeString while the file name goes
+            // through EncodeTerminatedString, so the terminators written differ between them.
+            byte[] mimeTypeBytes = ID3Helper.EncodeString(this, this.MIMEType, this.TextEncodingType);
+            byte[] fileNameBytes = ID3Helper.EncodeTerminatedString(this, this.FileName, this.TextEncodingType);
+            byte[] descBytes = ID3Helper.EncodeString(this, this.Description, this.TextEncodingType);
 
             bw.Write((byte)TextEncodingType);
             bw.Write(mimeTypeBytes);

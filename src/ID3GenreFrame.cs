@@ -45,7 +45,7 @@ namespace HundredMilesSoftware.UltraID3Lib
         }
 
         public ID3GenreFrame(string genre)
-          : base(TextEncodingTypes.Iso88591)
+          : base(TextEncodingTypes.ISO88591)
         {
             this.m_genreNumberSeperators = new char[2] { '(', ')' };
             this.m_genre = genre;

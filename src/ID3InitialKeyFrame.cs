@@ -24,7 +24,7 @@ namespace HundredMilesSoftware.UltraID3Lib
         /// Text passed as a string is stored as ISO-8859-1.
         /// </summary>
         public ID3InitialKeyFrame(string initialKey)
-            : base(TextEncodingTypes.Iso88591)
+            : base(TextEncodingTypes.ISO88591)
         {
             Text = initialKey;
         }

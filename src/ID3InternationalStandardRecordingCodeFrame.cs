@@ -19,7 +19,7 @@ namespace HundredMilesSoftware.UltraID3Lib
         /// an encoding.
         /// </summary>
         public ID3InternationalStandardRecordingCodeFrame()
-            : base(TextEncodingTypes.Iso88591)
+            : base(TextEncodingTypes.ISO88591)
         {
         }
 
@@ -27,7 +27,7 @@ namespace HundredMilesSoftware.UltraID3Lib
         /// Also fixed to ISO-8859-1.
         /// </summary>
         public ID3InternationalStandardRecordingCodeFrame(string internationalStandardRecordingCode)
-            : base(TextEncodingTypes.Iso88591)
+            : base(TextEncodingTypes.ISO88591)
         {
             Text = internationalStandardRecordingCode;
         }

@@ -24,7 +24,7 @@ namespace HundredMilesSoftware.UltraID3Lib
         /// constructor.
         /// </summary>
         public ID3InternetRadioStationNameFrame(string internetRadioStationName)
-            : base(TextEncodingTypes.Iso88591)
+            : base(TextEncodingTypes.ISO88591)
         {
             Text = internetRadioStationName;
         }

@@ -23,7 +23,7 @@ namespace HundredMilesSoftware.UltraID3Lib
         /// Text supplied as a string is stored as ISO-8859-1.
         /// </summary>
         public ID3InterpretedByFrame(string interpretedBy)
-            : base(TextEncodingTypes.Iso88591)
+            : base(TextEncodingTypes.ISO88591)
         {
             Text = interpretedBy;
         }

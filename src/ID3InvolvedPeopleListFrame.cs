@@ -44,21 +44,21 @@ namespace HundredMilesSoftware.UltraID3Lib
             try
             {
                 int startPos = 1;
-                int nullCharSize = base.GetNullCharacterSize(encodingType);
+                int nullCharSize = ID3Helper.TerminatorLength(encodingType);
                 int endPos;
                 // The loop runs until no further terminator is found; a trailing type without its
                 // own terminator is dropped.
                 do
                 {
-                    endPos = this.GetNullCharacterPosition(frameBytes, startPos, encodingType);
+                    endPos = ID3Helper.FindTerminator(frameBytes, startPos, encodingType);
                     if (endPos > -1)
                     {
-                        string involvementType = this.GetString(frameBytes, startPos, endPos - startPos, encodingType);
+                        string involvementType = ID3Helper.DecodeString(this, frameBytes, startPos, endPos - startPos, encodingType);
                         startPos = endPos + nullCharSize;
                         // A missing terminator after the name returns -1, giving a negative length
                         // that should end in one of the catches below.
-                        int prevEndPos = this.GetNullCharacterPosition(frameBytes, startPos, encodingType);
-                        string personName = this.GetString(frameBytes, startPos, prevEndPos - startPos, encodingType);
+                        int prevEndPos = ID3Helper.FindTerminator(frameBytes, startPos, encodingType);
+                        string personName = ID3Helper.DecodeString(this, frameBytes, startPos, prevEndPos - startPos, encodingType);
                         startPos = prevEndPos + nullCharSize;
 
                         // Empty names or types are recorded as exceptions, but the pair is still
@@ -162,8 +162,8 @@ namespace HundredMilesSoftware.UltraID3Lib
             {
                 if (person.IsSet)
                 {
-                    byte[] involvementTypeBytes = this.GetDataBytes(person.InvolvementType, this.m_textEncodingType);
-                    byte[] personNameBytes = this.GetDataBytes(person.PersonName, this.m_textEncodingType);
+                    byte[] involvementTypeBytes = ID3Helper.EncodeTerminatedString(this, person.InvolvementType, this.m_textEncodingType);
+                    byte[] personNameBytes = ID3Helper.EncodeTerminatedString(this, person.PersonName, this.m_textEncodingType);
 
                     bw.Write(involvementTypeBytes);
                     bw.Write(personNameBytes);

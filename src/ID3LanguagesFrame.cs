@@ -23,7 +23,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 		/// A plain string is stored as ISO-8859-1.
 		/// </summary>
 		public ID3LanguagesFrame(string languages)
-			: base(TextEncodingTypes.Iso88591)
+			: base(TextEncodingTypes.ISO88591)
 		{
 			Text = languages;
 		}

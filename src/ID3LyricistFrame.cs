@@ -23,7 +23,7 @@ namespace HundredMilesSoftware.UltraID3Lib
         /// A plain string is always stored as ISO-8859-1.
         /// </summary>
         public ID3LyricistFrame(string lyricist)
-            : base(TextEncodingTypes.Iso88591)
+            : base(TextEncodingTypes.ISO88591)
         {
             Text = lyricist;
         }

@@ -18,12 +18,12 @@ namespace HundredMilesSoftware.UltraID3Lib
         /// The empty constructor fixes ISO-8859-1 rather than taking an encoding.
         /// </summary>
         public ID3MediaTypeFrame()
-            : base(TextEncodingTypes.Iso88591)
+            : base(TextEncodingTypes.ISO88591)
         {
         }
 
         public ID3MediaTypeFrame(string mediaType)
-            : base(TextEncodingTypes.Iso88591)
+            : base(TextEncodingTypes.ISO88591)
         {
             Text = mediaType;
         }

@@ -28,8 +28,8 @@ namespace HundredMilesSoftware.UltraID3Lib {
                 // Code page 28591 is ISO-8859-1, which maps each byte to exactly one character.
                 string emailAddress = new string(Encoding.GetEncoding(28591).GetChars(rawBytes, 0, indexOfNullChar));
                 byte rating = rawBytes[indexOfNullChar + 1];
-                byte[] counterBytes = Bits.GetBytes1Based(rawBytes, indexOfNullChar + 2);
-                int counter = Bits.ToInt32(counterBytes);
+                byte[] counterBytes = ID3Helper.SubArray(rawBytes, indexOfNullChar + 2);
+                int counter = ID3Helper.BytesToInt(counterBytes);
 
                 this.EMailAddress = emailAddress;
                 this.Rating = rating;
@@ -131,7 +131,7 @@ namespace HundredMilesSoftware.UltraID3Lib {
         /// <returns>String representation of this popularimeter frame</returns>
         public override string ToString() {
             string fStringReturn;
-            fStringReturn = string.Format("Counter: {0}; Rating: {1}; E-Mail: '{2}'", Bits.ToString(Counter), Bits.ToString(mRating), mEMailAddress);
+            fStringReturn = string.Format("Counter: {0}; Rating: {1}; E-Mail: '{2}'", ID3Helper.NullableToObject(Counter), ID3Helper.NullableToObject(mRating), mEMailAddress);
             return (fStringReturn);
         }
 

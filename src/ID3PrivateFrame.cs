@@ -25,7 +25,7 @@ namespace HundredMilesSoftware.UltraID3Lib {
             int indexOfNullChar = Array.IndexOf(rawBytes, Convert.ToByte(0));
             // Code page 28591 keeps a one-to-one mapping between bytes and characters.
             this.mOwnerIdentifier = new string(Encoding.GetEncoding(28591).GetChars(rawBytes, 0, indexOfNullChar));
-            this.mPrivateData = Bits.GetBytes1Based(rawBytes, indexOfNullChar + 1);
+            this.mPrivateData = ID3Helper.SubArray(rawBytes, indexOfNullChar + 1);
         }
 
         /// <summary>

@@ -96,10 +96,10 @@ namespace HundredMilesSoftware.UltraID3Lib {
                 }
                 // The front channels are stored as right change, left change, right peak, left
                 // peak. With 2 bytes per value they start at offsets 2, 4, 6 and 8.
-                byte[] rightChannelRelativeVolumeChangeBytes = Bits.GetBytes0Based(rawBytes, 2 + 0 * adjustmentLength, adjustmentLength);
-                this.rightChannelRelativeVolumeChange = Bits.ToInt16(rightChannelRelativeVolumeChangeBytes);
-                byte[] rightChannelPeakVolumeBytes = Bits.GetBytes0Based(rawBytes, 2 + 2 * adjustmentLength, adjustmentLength);
-                this.rightChannelPeakVolume = Bits.ToInt16(rightChannelPeakVolumeBytes);
+                byte[] rightChannelRelativeVolumeChangeBytes = ID3Helper.SubArray(rawBytes, 2 + 0 * adjustmentLength, adjustmentLength);
+                this.rightChannelRelativeVolumeChange = ID3Helper.BytesToShort(rightChannelRelativeVolumeChangeBytes);
+                byte[] rightChannelPeakVolumeBytes = ID3Helper.SubArray(rawBytes, 2 + 2 * adjustmentLength, adjustmentLength);
+                this.rightChannelPeakVolume = ID3Helper.BytesToShort(rightChannelPeakVolumeBytes);
 
                 // left channel
                 if ((channelBits & 0x2) == 2) {
@@ -107,10 +107,10 @@ namespace HundredMilesSoftware.UltraID3Lib {
                 } else {
                     this.leftChannelRelativeVolumeAdjustmentType = RelativeVolumeAdjustmentType.Decrement;
                 }
-                byte[] leftChannelRelativeVolumeChangeBytes = Bits.GetBytes0Based(rawBytes, 2 + 1 * adjustmentLength, adjustmentLength);
-                this.leftChannelRelativeVolumeChange = Bits.ToInt16(leftChannelRelativeVolumeChangeBytes);
-                byte[] leftChannelPeakVolumeBytes = Bits.GetBytes0Based(rawBytes, 2 + 3 * adjustmentLength, adjustmentLength);
-                this.leftChannelPeakVolume = Bits.ToInt16(leftChannelPeakVolumeBytes);
+                byte[] leftChannelRelativeVolumeChangeBytes = ID3Helper.SubArray(rawBytes, 2 + 1 * adjustmentLength, adjustmentLength);
+                this.leftChannelRelativeVolumeChange = ID3Helper.BytesToShort(leftChannelRelativeVolumeChangeBytes);
+                byte[] leftChannelPeakVolumeBytes = ID3Helper.SubArray(rawBytes, 2 + 3 * adjustmentLength, adjustmentLength);
+                this.leftChannelPeakVolume = ID3Helper.BytesToShort(leftChannelPeakVolumeBytes);
 
                 // back channels (only parsed if available)
                 if (rawBytes.Length > 2 + 4 * adjustmentLength) {
@@ -123,10 +123,10 @@ namespace HundredMilesSoftware.UltraID3Lib {
                     }
                     // The back block follows the same order: right back change at 10, left back
                     // change at 12, right back peak at 14, left back peak at 16.
-                    byte[] rightBackChannelRelativeVolumeChangeBytes = Bits.GetBytes0Based(rawBytes, 2 + 4 * adjustmentLength, adjustmentLength);
-                    this.rightBackChannelRelativeVolumeChange = Bits.ToInt16(rightBackChannelRelativeVolumeChangeBytes);
-                    byte[] rightBackChannelPeakVolumeBytes = Bits.GetBytes0Based(rawBytes, 2 + 6 * adjustmentLength, adjustmentLength);
-                    this.rightBackChannelPeakVolume = Bits.ToInt16(rightBackChannelPeakVolumeBytes);
+                    byte[] rightBackChannelRelativeVolumeChangeBytes = ID3Helper.SubArray(rawBytes, 2 + 4 * adjustmentLength, adjustmentLength);
+                    this.rightBackChannelRelativeVolumeChange = ID3Helper.BytesToShort(rightBackChannelRelativeVolumeChangeBytes);
+                    byte[] rightBackChannelPeakVolumeBytes = ID3Helper.SubArray(rawBytes, 2 + 6 * adjustmentLength, adjustmentLength);
+                    this.rightBackChannelPeakVolume = ID3Helper.BytesToShort(rightBackChannelPeakVolumeBytes);
 
                     // back left channel
                     if ((channelBits & 0x8) == 8) {
@@ -134,10 +134,10 @@ namespace HundredMilesSoftware.UltraID3Lib {
                     } else {
                         leftBackChannelRelativeVolumeAdjustmentType = RelativeVolumeAdjustmentType.Decrement;
                     }
-                    byte[] leftBackChannelRelativeVolumeChangeBytes = Bits.GetBytes0Based(rawBytes, 2 + 5 * adjustmentLength, adjustmentLength);
-                    this.leftBackChannelRelativeVolumeChange = Bits.ToInt16(leftBackChannelRelativeVolumeChangeBytes);
-                    byte[] leftBackChannelPeakVolumeBytes = Bits.GetBytes0Based(rawBytes, 2 + 7 * adjustmentLength, adjustmentLength);
-                    this.leftBackChannelPeakVolume = Bits.ToInt16(leftBackChannelPeakVolumeBytes);
+                    byte[] leftBackChannelRelativeVolumeChangeBytes = ID3Helper.SubArray(rawBytes, 2 + 5 * adjustmentLength, adjustmentLength);
+                    this.leftBackChannelRelativeVolumeChange = ID3Helper.BytesToShort(leftBackChannelRelativeVolumeChangeBytes);
+                    byte[] leftBackChannelPeakVolumeBytes = ID3Helper.SubArray(rawBytes, 2 + 7 * adjustmentLength, adjustmentLength);
+                    this.leftBackChannelPeakVolume = ID3Helper.BytesToShort(leftBackChannelPeakVolumeBytes);
 
                     // center channel (only parsed if available)
                     if (rawBytes.Length > 2 + 8 * adjustmentLength) {
@@ -148,10 +148,10 @@ namespace HundredMilesSoftware.UltraID3Lib {
                         } else {
                             centerChannelRelativeVolumeAdjustmentType = RelativeVolumeAdjustmentType.Decrement;
                         }
-                        byte[] centerChannelRelativeVolumeChangeBytes = Bits.GetBytes0Based(rawBytes, 2 + 8 * adjustmentLength, adjustmentLength);
-                        this.centerChannelRelativeVolumeChange = Bits.ToInt16(centerChannelRelativeVolumeChangeBytes);
-                        byte[] centerChannelPeakVoluemBytes = Bits.GetBytes0Based(rawBytes, 2 + 9 * adjustmentLength, adjustmentLength);
-                        this.centerChannelPeakVolume = Bits.ToInt16(centerChannelPeakVoluemBytes);
+                        byte[] centerChannelRelativeVolumeChangeBytes = ID3Helper.SubArray(rawBytes, 2 + 8 * adjustmentLength, adjustmentLength);
+                        this.centerChannelRelativeVolumeChange = ID3Helper.BytesToShort(centerChannelRelativeVolumeChangeBytes);
+                        byte[] centerChannelPeakVoluemBytes = ID3Helper.SubArray(rawBytes, 2 + 9 * adjustmentLength, adjustmentLength);
+                        this.centerChannelPeakVolume = ID3Helper.BytesToShort(centerChannelPeakVoluemBytes);
 
                         // bass channel (only parsed if available)
                         if (rawBytes.Length > 2 + 10 * adjustmentLength) {
@@ -162,10 +162,10 @@ namespace HundredMilesSoftware.UltraID3Lib {
                             } else {
                                 bassChannelRelativeVolumeAdjustmentType = RelativeVolumeAdjustmentType.Decrement;
                             }
-                            byte[] bassChannelRelativeVolumeChangeBytes = Bits.GetBytes0Based(rawBytes, 2 + 10 * adjustmentLength, adjustmentLength);
-                            this.bassChannelRelativeVolumeChange = Bits.ToInt16(bassChannelRelativeVolumeChangeBytes);
-                            byte[] bassChannelPeakVolumeBytes = Bits.GetBytes0Based(rawBytes, 2 + 11 * adjustmentLength, adjustmentLength);
-                            this.bassChannelPeakVolume = Bits.ToInt16(bassChannelPeakVolumeBytes);
+                            byte[] bassChannelRelativeVolumeChangeBytes = ID3Helper.SubArray(rawBytes, 2 + 10 * adjustmentLength, adjustmentLength);
+                            this.bassChannelRelativeVolumeChange = ID3Helper.BytesToShort(bassChannelRelativeVolumeChangeBytes);
+                            byte[] bassChannelPeakVolumeBytes = ID3Helper.SubArray(rawBytes, 2 + 11 * adjustmentLength, adjustmentLength);
+                            this.bassChannelPeakVolume = ID3Helper.BytesToShort(bassChannelPeakVolumeBytes);
                         }
                     }
                 }

@@ -48,10 +48,10 @@ namespace HundredMilesSoftware.UltraID3Lib {
             // -- part1 --
             // Reverb left (ms) 
             // Reverb right (ms)
-            byte[] reverbLeftMSBytes = Bits.GetBytes0Based(rawBytes, 0, 2);
-            this.reverbLeftMS = Bits.ToInt16(reverbLeftMSBytes);
-            byte[] reverbRightMSBytes = Bits.GetBytes0Based(rawBytes, 2, 2);
-            this.reverbRightMS = Bits.ToInt16(reverbRightMSBytes);
+            byte[] reverbLeftMSBytes = ID3Helper.SubArray(rawBytes, 0, 2);
+            this.reverbLeftMS = ID3Helper.BytesToShort(reverbLeftMSBytes);
+            byte[] reverbRightMSBytes = ID3Helper.SubArray(rawBytes, 2, 2);
+            this.reverbRightMS = ID3Helper.BytesToShort(reverbRightMSBytes);
 
             // -- part2 --
             // BB 	Reverb bounces, left
@@ -159,9 +159,9 @@ namespace HundredMilesSoftware.UltraID3Lib {
             var _with1 = binaryWriter;
 
             // The write order mirrors the reading constructor byte for byte. The times go through
-            // Bits so that they use the same byte order Bits.ToInt16 expects.
-            _with1.Write(Bits.GetBytes(this.reverbLeftMS));
-            _with1.Write(Bits.GetBytes(this.reverbRightMS));
+            // Bits so that they use the same byte order ID3Helper.BytesToShort expects.
+            _with1.Write(ID3Helper.ShortToBytes(this.reverbLeftMS));
+            _with1.Write(ID3Helper.ShortToBytes(this.reverbRightMS));
             _with1.Write(this.reverbBouncesLeft);
             _with1.Write(this.reverbBouncesRight);
             _with1.Write(this.reverbFeedbackLeftToLeft);

@@ -91,7 +91,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 		/// A frame built from a string always starts with ISO-Latin1 encoding. Use the
 		/// TextEncodingTypes constructor when another encoding is needed.
 		/// </summary>
-		public ID3AlbumFrame(string album) : base(TextEncodingTypes.IsoLatin1)
+		public ID3AlbumFrame(string album) : base(TextEncodingTypes.ISO88591)
 		{
 			Text = album;
 		}
@@ -155,7 +155,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 
 				try
 				{
-					txt = ID3Utils.GetStringFromBytes(this, frameBytes, 1, textEncodingType);
+					txt = ID3Helper.DecodeString(this, frameBytes, 1, textEncodingType);
 				}
 				catch (ID3v2InvalidUnicodeByteOrderException ex)
 				{
@@ -178,7 +178,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 					Exceptions.Add(ex);
 					// The retry reads the same bytes as ISO-Latin1, so some text is still
 					// recovered from a frame whose encoding byte is not valid.
-					txt = ID3Utils.GetStringFromBytes(this, frameBytes, 1, TextEncodingTypes.IsoLatin1);
+					txt = ID3Helper.DecodeString(this, frameBytes, 1, TextEncodingTypes.ISO88591);
 				}
 
 				// Trailing NUL terminators and padding are removed, so the stored text does not
@@ -210,7 +210,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 
 			// The written layout mirrors the constructor: one encoding byte, then the text bytes
 			// in that encoding.
-			byte[] txtById = ID3Utils.GetBytesFromString(this, Text, TextEncodingType);
+			byte[] txtById = ID3Helper.EncodeString(this, Text, TextEncodingType);
 
 			frameWriter.Write((byte)TextEncodingType);
 			frameWriter.Write(txtById);
@@ -227,7 +227,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 
 		internal ID3ArtistFrame(byte[] frameBytes) : base(frameBytes) {}
 		public ID3ArtistFrame(TextEncodingTypes textEncodingType) : base(textEncodingType) {}
-		public ID3ArtistFrame(string artist) : base(TextEncodingTypes.IsoLatin1)
+		public ID3ArtistFrame(string artist) : base(TextEncodingTypes.ISO88591)
 		{
 			Text = artist;
 		}
@@ -345,7 +345,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 
 		internal ID3BandFrame(byte[] frameBytes) : base(frameBytes) {}
 		public ID3BandFrame(TextEncodingTypes textEncodingType) : base(textEncodingType) {}
-		public ID3BandFrame(string band) : base(TextEncodingTypes.IsoLatin1)
+		public ID3BandFrame(string band) : base(TextEncodingTypes.ISO88591)
 		{
 			Text = band;
 		}
@@ -420,9 +420,9 @@ namespace HundredMilesSoftware.UltraID3Lib
 
 		}
 
-		public ID3BeatsPerMinuteFrame() : base(TextEncodingTypes.IsoLatin1) {}
+		public ID3BeatsPerMinuteFrame() : base(TextEncodingTypes.ISO88591) {}
 
-		public ID3BeatsPerMinuteFrame(long beatsPerMinute) : base(TextEncodingTypes.IsoLatin1)
+		public ID3BeatsPerMinuteFrame(long beatsPerMinute) : base(TextEncodingTypes.ISO88591)
 		{
 			this.BeatsPerMinute = beatsPerMinute;
 		}
@@ -538,18 +538,18 @@ namespace HundredMilesSoftware.UltraID3Lib
 		/// read from byte 0 below. The layout is: byte 0 encoding, bytes 1-3 language code, then a
 		/// terminated description followed by the text.
 		/// </summary>
-		internal ID3TextEncodingLangDescFrame(byte[] frameBytes) : base(TextEncodingTypes.IsoLatin1)
+		internal ID3TextEncodingLangDescFrame(byte[] frameBytes) : base(TextEncodingTypes.ISO88591)
 		{
 			try
 			{
 				TextEncodingTypes txtEncType = (TextEncodingTypes)frameBytes[0];
 				TextEncodingType = txtEncType;
 
-				char[] lang = ID3Utils.GetLanguageCodeEncoding().GetChars(frameBytes, 1, 3);
+				char[] lang = ID3Helper.Latin1Encoding().GetChars(frameBytes, 1, 3);
 				string txtLang;
 				try
 				{
-					txtLang = ID3Utils.GetSupportedLanguageCode(this, lang);
+					txtLang = ID3Helper.ValidateLanguage(this, lang);
 				}
 				catch (ID3v2InvalidLanguageCodeFrameException ex)
 				{
@@ -559,8 +559,8 @@ namespace HundredMilesSoftware.UltraID3Lib
 					Exceptions.Add(ex);
 				}
 
-				byte[] descAndText = ID3Utils.GetByteArrayFromByteArray(frameBytes, 4);
-				DescriptionAndText subFrames = ID3Utils.GetDescriptionAndTextFromBytes(this, descAndText, txtEncType);
+				byte[] descAndText = ID3Helper.SubArray(frameBytes, 4);
+				DescriptionTextPair subFrames = ID3Helper.SplitDescriptionAndText(this, descAndText, txtEncType);
 
 				// These are assigned only after every read has succeeded. A frame that fails
 				// part-way therefore keeps its default values rather than a partial mix.
@@ -599,12 +599,12 @@ namespace HundredMilesSoftware.UltraID3Lib
 
 			// The language is passed through FormatLanguageCode first, so its byte count matches
 			// the 3 bytes the constructor reads back.
-			string strLang = ID3Utils.FormatLanguageCode(Language);
-			byte[] txtLang = ID3Utils.GetLanguageCodeEncoding().GetBytes(strLang);
+			string strLang = ID3Helper.PadLanguage(Language);
+			byte[] txtLang = ID3Helper.Latin1Encoding().GetBytes(strLang);
 			// The description is terminated so that a reader can find where the text begins. The
 			// text is last, so it needs no terminator.
-			byte[] txtDescr = ID3Utils.GetTerminatedBytesFromString(this, Description, TextEncodingType);
-			byte[] bID3 = ID3Utils.GetBytesFromString(this, Text, TextEncodingType);
+			byte[] txtDescr = ID3Helper.EncodeTerminatedString(this, Description, TextEncodingType);
+			byte[] bID3 = ID3Helper.EncodeString(this, Text, TextEncodingType);
 
 			// The write order must match the read order in the byte-array constructor: encoding,
 			// 3-byte language, description, text.
@@ -834,7 +834,7 @@ namespace HundredMilesSoftware.UltraID3Lib
             get
             {
                 // Decodes the whole frame, header included, as text.
-                char[] chs = ID3Utils.GetRawTextEncoding().GetChars(_frameBytes, 0, _frameBytes.Length);
+                char[] chs = ID3Helper.Latin1Encoding().GetChars(_frameBytes, 0, _frameBytes.Length);
                 return new string(chs);
             }
         }
@@ -924,7 +924,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 		}
 
 		/// <summary>Initializes a new empty instance of the ID3ComposersFrame.</summary>
-		public ID3ComposersFrame() : base(TextEncodingTypes.IsoLatin1)
+		public ID3ComposersFrame() : base(TextEncodingTypes.ISO88591)
 		{
 			_composers = new ComposerCollection(this);
 		}
@@ -936,14 +936,14 @@ namespace HundredMilesSoftware.UltraID3Lib
 		}
 
 		/// <summary>Initializes a new instance with a single composer.</summary>
-		public ID3ComposersFrame(string composer) : base(TextEncodingTypes.IsoLatin1)
+		public ID3ComposersFrame(string composer) : base(TextEncodingTypes.ISO88591)
 		{
 			_composers = new ComposerCollection(this);
 			_composers.Add(composer);
 		}
 
 		/// <summary>Initializes a new instance of the ID3ComposersFrame allowing multiple composers.</summary>
-		public ID3ComposersFrame(ComposerCollection composers) : base(TextEncodingTypes.IsoLatin1)
+		public ID3ComposersFrame(ComposerCollection composers) : base(TextEncodingTypes.ISO88591)
 		{
 			_composers = new ComposerCollection(this);
 			// The caller's collection itself is stored, so later changes to it show up in this
@@ -1012,7 +1012,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 
 		internal ID3ConductorFrame(byte[] frameBytes) : base(frameBytes) {}
 		public ID3ConductorFrame(TextEncodingTypes textEncodingType) : base(textEncodingType) {}
-		public ID3ConductorFrame(string conductor) : base(TextEncodingTypes.IsoLatin1)
+		public ID3ConductorFrame(string conductor) : base(TextEncodingTypes.ISO88591)
 		{
 			Text = conductor;
 		}
@@ -1057,7 +1057,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 
 		internal ID3ContentGroupDescriptionFrame(byte[] frameBytes) : base(frameBytes) {}
 		public ID3ContentGroupDescriptionFrame(TextEncodingTypes textEncodingType) : base(textEncodingType) {}
-		public ID3ContentGroupDescriptionFrame(string contentGroupDescription) : base(TextEncodingTypes.IsoLatin1)
+		public ID3ContentGroupDescriptionFrame(string contentGroupDescription) : base(TextEncodingTypes.ISO88591)
 		{
 			Text = contentGroupDescription;
 		}
@@ -1136,7 +1136,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 
 		internal ID3CopyrightMessageFrame(byte[] frameBytes) : base(frameBytes) {}
 		public ID3CopyrightMessageFrame(TextEncodingTypes textEncodingType) : base(textEncodingType) {}
-		public ID3CopyrightMessageFrame(string copyrightMessage) : base(TextEncodingTypes.IsoLatin1)
+		public ID3CopyrightMessageFrame(string copyrightMessage) : base(TextEncodingTypes.ISO88591)
 		{
 			Text = copyrightMessage;
 		}
@@ -1176,9 +1176,9 @@ namespace HundredMilesSoftware.UltraID3Lib
         // The user is giving us the duration of the track
 		private TimeSpan _duration;
 
-		public ID3DurationHoursMinutesFrame(TextEncodingTypes textEncodingType) : base(TextEncodingTypes.IsoLatin1) {}
+		public ID3DurationHoursMinutesFrame(TextEncodingTypes textEncodingType) : base(TextEncodingTypes.ISO88591) {}
 
-		public ID3DurationHoursMinutesFrame(TimeSpan duration) : base(TextEncodingTypes.IsoLatin1)
+		public ID3DurationHoursMinutesFrame(TimeSpan duration) : base(TextEncodingTypes.ISO88591)
 		{
 			_duration = duration;
 		}

@@ -16,7 +16,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 			System.Nullable<short> value = null;
 			try
 			{
-				value = global::b.aj(Text);
+				value = ID3Helper.ParseNullableShort(Text);
 			}
 			catch (System.FormatException)
 			{
@@ -39,11 +39,11 @@ namespace HundredMilesSoftware.UltraID3Lib
 			}
 		}
 		
-		public ID3YearFrame() : base(TextEncodingTypes.ISO_8859_1)
+		public ID3YearFrame() : base(TextEncodingTypes.ISO88591)
 		{
 		}
 		
-		public ID3YearFrame(System.Nullable<short> year) : base(TextEncodingTypes.ISO_8859_1)
+		public ID3YearFrame(System.Nullable<short> year) : base(TextEncodingTypes.ISO88591)
 		{
 			this.Year = year;
 		}
@@ -88,7 +88,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 			}
 			set
 			{
-				if (!global::b.aj(value))
+				if (!ID3Helper.CanConvertToID3v1Year(value))
 				{
 					throw new ID3YearFormatException(this, value);
 				}
@@ -100,7 +100,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 		
 		public override string ToString()
 		{
-			return string.Format("{0}: {1}; Text Encoding: '{2}'", FrameName, global::b.a(this.m_Year), TextEncodingType);
+			return string.Format("{0}: {1}; Text Encoding: '{2}'", FrameName, ID3Helper.NullableToObject(this.m_Year), TextEncodingType);
 		}
 	}
 }

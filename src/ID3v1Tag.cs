@@ -75,7 +75,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 			year = RemoveNulls(year.Trim());
 			try
 			{
-				yearValue = GeneralUtil.ConvertToNullableShort(year);
+				yearValue = ID3Helper.ParseNullableShort(year);
 			}
 			catch (FormatException ex)
 			{
@@ -106,11 +106,11 @@ namespace HundredMilesSoftware.UltraID3Lib
 			}
 			else
 			{
-				m_Comments = GeneralUtil.StripNulls(comments.Substring(0, 28));
+				m_Comments = RemoveNulls(comments.Substring(0, 28));
 
 				// A track byte of 0 becomes null through the TrackNum setter, so "no track" and
 				// track 0 read the same.
-				this.TrackNum = GeneralUtil.GetASCIIEncoding().GetBytes(comments.Substring(29))[0];
+				this.TrackNum = ID3Helper.Latin1Encoding().GetBytes(comments.Substring(29))[0];
 			}
 
 			byte genre = reader.ReadByte();
@@ -265,7 +265,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 			get { return m_Year; }
 			set
 			{
-				if (GeneralUtil.CanConvertToID3v1Year(value))
+				if (ID3Helper.CanConvertToID3v1Year(value))
 				{
 					m_Year = value;
 				}
@@ -336,7 +336,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 			if (TagHasData())
 			{
 				stream = new System.IO.FileStream(m_FileName, FileMode.Open, FileAccess.ReadWrite);
-				writer = new BinaryWriter(stream, GeneralUtil.GetASCIIEncoding());
+				writer = new BinaryWriter(stream, ID3Helper.Latin1Encoding());
 
 				if (m_ExistsInFile)
 				{
@@ -348,14 +348,14 @@ namespace HundredMilesSoftware.UltraID3Lib
 					writer.BaseStream.Position = writer.BaseStream.Length;
 				}
 				writer.Write(new byte[] { (byte)'T', (byte)'A', (byte)'G' });
-				writer.Write(GeneralUtil.GetASCIIEncoding().GetBytes(m_Title.PadRight(30, '\0')));
-				writer.Write(GeneralUtil.GetASCIIEncoding().GetBytes(m_Artist.PadRight(30, '\0')));
-				writer.Write(GeneralUtil.GetASCIIEncoding().GetBytes(m_Album.PadRight(30, '\0')));
+				writer.Write(ID3Helper.Latin1Encoding().GetBytes(m_Title.PadRight(30, '\0')));
+				writer.Write(ID3Helper.Latin1Encoding().GetBytes(m_Artist.PadRight(30, '\0')));
+				writer.Write(ID3Helper.Latin1Encoding().GetBytes(m_Album.PadRight(30, '\0')));
 				// A null year turns into an empty string, written as four zero bytes.
-				writer.Write(GeneralUtil.GetASCIIEncoding().GetBytes(m_Year.ToString().PadRight(4, '\0')));
+				writer.Write(ID3Helper.Latin1Encoding().GetBytes(m_Year.ToString().PadRight(4, '\0')));
 				if (m_TrackNum.HasValue)
 				{
-					writer.Write(GeneralUtil.GetASCIIEncoding().GetBytes(m_Comments.PadRight(28, '\0')));
+					writer.Write(ID3Helper.Latin1Encoding().GetBytes(m_Comments.PadRight(28, '\0')));
 					// The zero separator marks the track-number layout that the reader checks at
 					// byte 28.
 					writer.Write('\0');
@@ -363,7 +363,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 				}
 				else
 				{
-					writer.Write(GeneralUtil.GetASCIIEncoding().GetBytes(m_Comments.PadRight(30, '\0')));
+					writer.Write(ID3Helper.Latin1Encoding().GetBytes(m_Comments.PadRight(30, '\0')));
 				}
 				writer.Write(m_Genre);
 				writer.Close();
@@ -442,7 +442,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 		{
 			try
 			{
-				this.Year=GeneralUtil.ConvertToNullableShort(yearText);
+				this.Year=ID3Helper.ParseNullableShort(yearText);
 			}
 			catch (FormatException ex)
 			{
@@ -460,7 +460,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 		{
 			try
 			{
-				this.TrackNum = GeneralUtil.ConvertToNullableByte(trackNumText);
+				this.TrackNum = ID3Helper.ParseNullableByte(trackNumText);
 			}
 			catch (FormatException ex)
 			{

@@ -95,7 +95,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 
 		public override string ToString()
 		{
-			return String.Format("Position: {0}; Lyric: {1}", m_position.NullableToString(), m_Lyric.NullableToString());
+			return String.Format("Position: {0}; Lyric: {1}", ID3Helper.NullableToObject(m_position), ID3Helper.NullableToObject(m_Lyric));
 		}
 
 		#region Fields
@@ -112,7 +112,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 	public class SynchronizedLyricCollection: CollectionBase, IBindingList
 	{
 		#region Constructor
-		internal SynchronizedLyricCollection(ID3v23SynchronizedLyricsFrame parent)
+		internal SynchronizedLyricCollection(ID3SynchronizedLyricsFrame parent)
 		{
 			m_parent = parent;
 		}
@@ -140,7 +140,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 			this.InnerList.Sort();
 		}
 
-		public ID3v23SynchronizedLyricsFrame Parent
+		public ID3SynchronizedLyricsFrame Parent
 		{
 			get
 			{
@@ -303,7 +303,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 		}
 
 		#region Fields
-		ID3v23SynchronizedLyricsFrame m_parent;
+		ID3SynchronizedLyricsFrame m_parent;
 		/// <summary>
 		/// One shared Reset event with index -1 is reused for every Clear.
 		/// </summary>

@@ -175,7 +175,7 @@ namespace Renamerator
                 string file = files[i];
 
                 // Paths in subfolders stay relative to the top folder, for example "sub\a.txt".
-                string relativeFilename = file.Substring(_directory.Length);
+                string relativeFilename = file.Substring(_directory.Length).TrimStart('\\', '/');
                 dataGridViewSource.Rows.Add(relativeFilename);
                 // The preview grid gets one empty row per source row, so row indices line up
                 // between the two grids.
@@ -453,6 +453,69 @@ namespace Renamerator
             }
         }
 
+
+        // The Preview button and the Rename menu's Preview and Execute Rename items: the sender's
+        // tag says "preview" or "execute".
+        private void ExecuteRename(object sender, EventArgs e)
+        {
+            object mode = (sender is ToolStripItem) ? ((ToolStripItem)sender).Tag : ((Control)sender).Tag;
+            bool execute = "execute".Equals(mode);
+
+            if (!VerifyUserRegEx())
+                return;
+
+            SetOrdinalStartPosition();
+
+            // The selected rows in grid order, so ordinals follow the list.
+            List<DataGridViewRow> rows = new List<DataGridViewRow>();
+            foreach (DataGridViewRow row in dataGridViewSource.SelectedRows)
+                rows.Add(row);
+            rows.Sort((a, b) => a.Index.CompareTo(b.Index));
+
+            // The watcher's reloads would clear both grids while the batch runs, so they wait
+            // until it ends.
+            _watcher.EnableRaisingEvents = false;
+            _cancelRequest = false;
+            buttonCancel.Enabled = true;
+            toolStripProgressBar1.Maximum = rows.Count;
+            toolStripProgressBar1.Value = 0;
+            toolStripProgressBar1.Visible = true;
+
+            foreach (DataGridViewRow row in rows)
+            {
+                // Lets a click on Cancel through between files.
+                Application.DoEvents();
+                if (_cancelRequest)
+                    break;
+
+                FileInfo fileInfo = new FileInfo(_directory + row.Cells[0].Value);
+                DataGridViewCell previewCell = dataGridViewPreview.Rows[row.Index].Cells[0];
+
+                // A file that fails shows why in its preview cell, and the batch goes on.
+                try
+                {
+                    string newName = RenameFile(fileInfo);
+                    previewCell.Value = newName;
+
+                    if (execute && newName != fileInfo.Name)
+                        fileInfo.MoveTo(Path.Combine(fileInfo.DirectoryName, newName));
+                }
+                catch (Exception ex)
+                {
+                    previewCell.Value = ex.Message;
+                }
+
+                toolStripProgressBar1.PerformStep();
+            }
+
+            buttonCancel.Enabled = false;
+            toolStripProgressBar1.Visible = false;
+
+            if (execute)
+                LoadDirectory();
+            else
+                _watcher.EnableRaisingEvents = true;
+        }
 
         private void InsertProperty(object sender, EventArgs e)
         {

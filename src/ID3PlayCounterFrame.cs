@@ -5,17 +5,15 @@ namespace HundredMilesSoftware.UltraID3Lib
     /// <summary>
     /// Represents a PCNT ID3v2.3 frame.
     /// </summary>
-    public class ID3v23PlayCounterFrame : ID3v2Frame
+    public class ID3PlayCounterFrame : ID3Frame
     {
 		#region Constants
-        private const ID3v2FrameTypes FRAME_TYPE = ID3v2FrameTypes.ID3v23PlayCounter;
         /// <summary>
         /// The 4 byte ID3v2 ID for this frame.
         /// </summary>
         private const string FRAME_ID = "PCNT";
         private const string FRAME_NAME = "Play Counter";
         private const string FRAME_DESCRIPTION = "Play counter";
-        private const ID3v2TagVersions TAG_VERSION = ID3v2TagVersions.ID3v23;
 		#endregion
 		#region Member Fields
         /// <summary>
@@ -28,8 +26,7 @@ namespace HundredMilesSoftware.UltraID3Lib
         /// Constructor
         /// </summary>
         /// <param name="counter">Set the initial counter.</param>
-        public ID3v23PlayCounterFrame(int counter)
-            : base(ID3v2FrameTypes.ID3v23PlayCounter, FRAME_ID, FRAME_NAME, FRAME_DESCRIPTION, ID3v2TagVersions.ID3v23)
+        public ID3PlayCounterFrame(int counter)
         {
             this.m_counter = counter;
         }
@@ -37,14 +34,13 @@ namespace HundredMilesSoftware.UltraID3Lib
         /// Constructor
         /// </summary>
         /// <param name="frameBytes">Frame bytes loaded from disk.</param>
-        internal ID3v23PlayCounterFrame(byte[] frameBytes)
-            : base(ID3v2FrameTypes.ID3v23PlayCounter, FRAME_ID, FRAME_NAME, FRAME_DESCRIPTION, ID3v2TagVersions.ID3v23)
+        internal ID3PlayCounterFrame(byte[] frameBytes)
         {
             try
             {
                 // BytesToInt signals a wrong length with ArgumentException; that case is recorded
                 // as a length error against an expected 4 bytes, and the counter stays null.
-                this.m_counter = FrameHelper.BytesToInt(frameBytes);
+                this.m_counter = ID3Helper.BytesToInt(frameBytes);
             }
             catch (ArgumentException)
             {
@@ -55,23 +51,26 @@ namespace HundredMilesSoftware.UltraID3Lib
         /// <summary>
         /// Constructor
         /// </summary>
-        internal ID3v23PlayCounterFrame()
-            : base(ID3v2FrameTypes.ID3v23PlayCounter, FRAME_ID, FRAME_NAME, FRAME_DESCRIPTION, ID3v2TagVersions.ID3v23)
+        internal ID3PlayCounterFrame()
         { }
-        /// <summary>
-        /// Constructor
-        /// </summary>
-        /// <param name="frameType">Frame type of frame being created from this call.</param>
-        /// <param name="frameID">4 byte frame code.</param>
-        /// <param name="frameName">Name of the frame type.</param>
-        /// <param name="frameDescription">Description of the frame type.</param>
-        /// <param name="tagVersion">Tag version of this frame.</param>
-        protected ID3v23PlayCounterFrame(ID3v2FrameTypes frameType, string frameID, string frameName, string frameDescription, ID3v2TagVersions tagVersion)
-            : base(frameType, frameID, frameName, frameDescription, tagVersion)
-        {
-        }
 		#endregion
         #region Properties
+        public override string FrameID
+        {
+            get { return FRAME_ID; }
+        }
+        public override FrameTypes FrameType
+        {
+            get { return FrameTypes.PlayCounter; }
+        }
+        public override string FrameName
+        {
+            get { return FRAME_NAME; }
+        }
+        public override string FrameDescription
+        {
+            get { return FRAME_DESCRIPTION; }
+        }
         /// <summary>
         /// Gets or sets the play counter for this file.
         /// </summary>
@@ -91,7 +90,7 @@ namespace HundredMilesSoftware.UltraID3Lib
         /// </summary>
         public override string ToString()
         {
-            return string.Format("Play Counter: {0}", FrameHelper.FormatNullable(this.m_counter));
+            return string.Format("Play Counter: {0}", ID3Helper.NullableToObject(this.m_counter));
         }
 		/// <summary>
 		/// Gets value that indicates whether or not this frame was be set, or has default values.
@@ -114,14 +113,9 @@ namespace HundredMilesSoftware.UltraID3Lib
         internal override byte[] GetFrameBytes()
         {
             // convert the counter number
-            byte[] counterBytes = FrameHelper.IntToBytes(this.m_counter.Value);
-
-            // remove the leading 0's from the counter
-            counterBytes = FrameHelper.TrimLeadingZeros(counterBytes, 4);
-            // The counter is written with as few bytes as it needs. Example: 300 becomes 00 00 01
-            // 2C before trimming; the value 4 passed to the trim must line up with the 4 bytes the
-            // reader expects.
-            return counterBytes;
+            // The counter is written in the 4 bytes the reader expects. Example: 300 becomes 00 00
+            // 01 2C.
+            return ID3Helper.IntToBytes(this.m_counter.Value);
         }
         #endregion
     }
