@@ -26,10 +26,9 @@ namespace Renamerator
                 return "";
             int tag = Convert.ToInt32(property.GetAttribute("tag"));
 
-            // Image.FromFile does not map backslash paths under Mono, so the image is read from a
-            // stream.
-            using (FileStream stream = new FileStream(fileName, FileMode.Open, FileAccess.Read))
-            using (Image image = Image.FromStream(stream, false, false))
+            // Image.FromFile does not map backslash paths under Mono, so it gets the full path,
+            // which does. An image read from a stream there has no EXIF properties.
+            using (Image image = Image.FromFile(Path.GetFullPath(fileName)))
             {
                 if (Array.IndexOf(image.PropertyIdList, tag) < 0)
                     return "";

@@ -393,6 +393,7 @@ namespace Renamerator
             this.dataGridViewSource.ReadOnly = true;
             this.dataGridViewSource.RowHeadersBorderStyle = System.Windows.Forms.DataGridViewHeaderBorderStyle.None;
             this.dataGridViewSource.RowHeadersWidth = 4;
+            this.dataGridViewSource.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dataGridViewSource.ShowEditingIcon = false;
             this.dataGridViewSource.Size = new System.Drawing.Size(247, 396);
             this.dataGridViewSource.StandardTab = true;

@@ -294,7 +294,7 @@ namespace Renamerator
             // leading "1" so ordinals share one zero-padded width. Example: 150 selected rows give
             // 1001, so names get "001", "002", and so on up to "150".
             _ordinal = 10;
-            while (_ordinal < dataGridViewSource.SelectedRows.Count)
+            while (_ordinal <= dataGridViewSource.SelectedRows.Count)
             {
                 _ordinal *= 10;
             }

@@ -1,0 +1,124 @@
+using System.IO;
+using System.Text;
+using HundredMilesSoftware.UltraID3Lib;
+using Xunit;
+
+namespace Renamerator.Tests
+{
+    public class ID3v2TagTests
+    {
+        static ID3v2Tag ReadTag(byte[] tag)
+        {
+            using (BinaryReader reader = new BinaryReader(new MemoryStream(Mp3Bytes.Join(tag, Mp3Bytes.MpegFrames(1)))))
+            {
+                ID3v2Tag v2Tag = new ID3v2Tag(reader);
+                // The reader is left where the audio starts.
+                Assert.Equal(tag.Length, reader.BaseStream.Position);
+                return v2Tag;
+            }
+        }
+
+        [Fact]
+        public void Version_2_4_frame_sizes_are_sync_safe()
+        {
+            string title = new string('t', 200);
+            ID3v2Tag tag = ReadTag(Mp3Bytes.Tag(4, 0, Mp3Bytes.Frame24("TIT2", Mp3Bytes.Text(title)), Mp3Bytes.Frame24("TPE1", Mp3Bytes.Text("Artist"))));
+
+            Assert.Equal(title, tag.GetFrame<ID3TitleFrame>().Title);
+            Assert.Equal("Artist", tag.GetFrame<ID3ArtistFrame>().Artist);
+        }
+
+        [Fact]
+        public void Other_versions_are_skipped_whole()
+        {
+            ID3v2Tag tag = ReadTag(Mp3Bytes.Tag(2, 0, Encoding.ASCII.GetBytes("TT2"), new byte[] { 0, 0, 6, 0 }, Encoding.ASCII.GetBytes("Title")));
+
+            Assert.Null(tag.GetFrame<ID3TitleFrame>());
+        }
+
+        [Fact]
+        public void Text_decoding_problems_stay_in_each_frame()
+        {
+            ID3v2Tag tag = ReadTag(Mp3Bytes.Tag23(
+                Mp3Bytes.Frame("TIT2", Mp3Bytes.Join(new byte[] { 1 }, Encoding.Unicode.GetBytes("No mark"))),
+                Mp3Bytes.Frame("TPE1", Mp3Bytes.Join(new byte[] { 7 }, Encoding.ASCII.GetBytes("Artist"))),
+                Mp3Bytes.Frame("TALB", Mp3Bytes.Join(new byte[] { 1 }, new byte[] { 0xFE, 0xFF }, Encoding.BigEndianUnicode.GetBytes("Album"), new byte[] { 0, 0 })),
+                Mp3Bytes.Frame("TYER", Mp3Bytes.Text("99999"))));
+
+            ID3TitleFrame title = tag.GetFrame<ID3TitleFrame>();
+            Assert.Equal("", title.Title);
+            Assert.IsType<ID3v2InvalidUnicodeByteOrderException>(Assert.Single(title.Exceptions));
+
+            // An unknown encoding byte is read as ISO-8859-1.
+            ID3ArtistFrame artist = tag.GetFrame<ID3ArtistFrame>();
+            Assert.Equal("Artist", artist.Artist);
+            Assert.IsType<ID3v2InvalidTextEncodingException>(Assert.Single(artist.Exceptions));
+
+            ID3AlbumFrame album = tag.GetFrame<ID3AlbumFrame>();
+            Assert.Equal("Album", album.Album);
+            Assert.Empty(album.Exceptions);
+
+            ID3YearFrame year = tag.GetFrame<ID3YearFrame>();
+            Assert.Null(year.Year);
+            Assert.IsType<ID3YearFormatException>(Assert.Single(year.Exceptions));
+        }
+
+        [Fact]
+        public void Unknown_compressed_and_broken_frames_do_not_stop_the_read()
+        {
+            ID3v2Tag tag = ReadTag(Mp3Bytes.Tag23(
+                Mp3Bytes.Frame("XXXX", Encoding.ASCII.GetBytes("unknown")),
+                Mp3Bytes.Frame("TIT2", new byte[] { 0x78, 0x9C, 1, 2 }, 0x80),
+                Mp3Bytes.Frame("RVRB", new byte[] { 1, 2 }),
+                Mp3Bytes.Frame("TRCK", Mp3Bytes.Text("12/3")),
+                Mp3Bytes.Frame("TPE1", Mp3Bytes.Text("Artist")),
+                new byte[16]));
+
+            ID3EncryptedCompressedFrame compressed = tag.GetFrame<ID3EncryptedCompressedFrame>();
+            Assert.Equal("TIT2", compressed.FrameID);
+            Assert.Equal(FrameTypes.Title, compressed.FrameType);
+            Assert.True(compressed.FrameFlags.Compression);
+            Assert.Null(tag.GetFrame<ID3TitleFrame>());
+            Assert.Null(tag.GetFrame<ID3ReverbFrame>());
+
+            // A track number above the count keeps the number and records the count.
+            ID3TrackNumFrame track = tag.GetFrame<ID3TrackNumFrame>();
+            Assert.Equal((short)12, track.TrackNum);
+            Assert.Null(track.TrackCount);
+            Assert.IsType<ID3v2TrackNumTrackCountRelationException>(Assert.Single(track.Exceptions));
+
+            Assert.Equal("Artist", tag.GetFrame<ID3ArtistFrame>().Artist);
+        }
+
+        [Fact]
+        public void A_corrupt_extended_header_is_recorded_and_no_frame_is_read()
+        {
+            byte[] extendedHeader = { 0, 0, 0, 99, 0, 0, 0, 0, 0, 0 };
+            ID3v2Tag tag = ReadTag(Mp3Bytes.Tag(3, 0x40, extendedHeader, Mp3Bytes.Frame("TIT2", Mp3Bytes.Text("Title"))));
+
+            Assert.IsType<ID3v2ExtendedHeaderException>(Assert.Single(tag.Exceptions));
+            Assert.Null(tag.GetFrame<ID3TitleFrame>());
+        }
+
+        [Fact]
+        public void A_sound_extended_header_is_passed_over()
+        {
+            byte[] extendedHeader = { 0, 0, 0, 6, 0, 0, 0, 0, 0, 0 };
+            ID3v2Tag tag = ReadTag(Mp3Bytes.Tag(3, 0x40, extendedHeader, Mp3Bytes.Frame("TIT2", Mp3Bytes.Text("Title"))));
+
+            Assert.Empty(tag.Exceptions);
+            Assert.Equal("Title", tag.GetFrame<ID3TitleFrame>().Title);
+        }
+
+        [Theory]
+        [InlineData("(17)", "Rock")]
+        [InlineData("(17)Hard", "Hard")]
+        [InlineData("Rock\0Pop", "Rock, Pop")]
+        public void Genre_numbers_are_looked_up_and_names_are_kept(string text, string genre)
+        {
+            ID3v2Tag tag = ReadTag(Mp3Bytes.Tag23(Mp3Bytes.Frame("TCON", Mp3Bytes.Text(text))));
+
+            Assert.Equal(genre, tag.GetFrame<ID3GenreFrame>().Genre);
+        }
+    }
+}
