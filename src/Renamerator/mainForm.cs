@@ -480,6 +480,7 @@ namespace Renamerator
             toolStripProgressBar1.Maximum = rows.Count;
             toolStripProgressBar1.Value = 0;
             toolStripProgressBar1.Visible = true;
+            Dictionary<string, string> failures = new Dictionary<string, string>();
 
             foreach (DataGridViewRow row in rows)
             {
@@ -503,6 +504,7 @@ namespace Renamerator
                 catch (Exception ex)
                 {
                     previewCell.Value = ex.Message;
+                    failures[row.Cells[0].Value.ToString()] = ex.Message;
                 }
 
                 toolStripProgressBar1.PerformStep();
@@ -511,10 +513,20 @@ namespace Renamerator
             buttonCancel.Enabled = false;
             toolStripProgressBar1.Visible = false;
 
-            if (execute)
-                LoadDirectory();
-            else
+            if (!execute)
+            {
                 _watcher.EnableRaisingEvents = true;
+                return;
+            }
+
+            // The reload empties the preview, so the files that failed get their messages back.
+            LoadDirectory();
+            for (int i = 0; i < dataGridViewSource.RowCount; i++)
+            {
+                string message;
+                if (failures.TryGetValue(dataGridViewSource.Rows[i].Cells[0].Value.ToString(), out message))
+                    dataGridViewPreview.Rows[i].Cells[0].Value = message;
+            }
         }
 
         private void InsertProperty(object sender, EventArgs e)
