@@ -159,7 +159,7 @@ namespace HundredMilesSoftware.UltraID3Lib {
             var _with1 = binaryWriter;
 
             // The write order mirrors the reading constructor byte for byte. The times go through
-            // Bits so that they use the same byte order ID3Helper.BytesToShort expects.
+            // ID3Helper so that they use the same byte order ID3Helper.BytesToShort expects.
             _with1.Write(ID3Helper.ShortToBytes(this.reverbLeftMS));
             _with1.Write(ID3Helper.ShortToBytes(this.reverbRightMS));
             _with1.Write(this.reverbBouncesLeft);

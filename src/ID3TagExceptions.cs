@@ -597,7 +597,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 			MemoryStream frameStream = new MemoryStream();
 			BinaryWriter frameWriter = new BinaryWriter(frameStream);
 
-			// The language is passed through FormatLanguageCode first, so its byte count matches
+			// The language is passed through PadLanguage first, so its byte count matches
 			// the 3 bytes the constructor reads back.
 			string strLang = ID3Helper.PadLanguage(Language);
 			byte[] txtLang = ID3Helper.Latin1Encoding().GetBytes(strLang);

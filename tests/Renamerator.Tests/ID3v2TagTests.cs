@@ -110,6 +110,35 @@ namespace Renamerator.Tests
             Assert.Equal("Title", tag.GetFrame<ID3TitleFrame>().Title);
         }
 
+        [Fact]
+        public void Terminated_strings_and_numbers_decode_in_the_list_and_counter_frames()
+        {
+            byte[] latin1People = Encoding.ASCII.GetBytes("Producer\0Some One\0Mixer\0Other\0");
+            ID3v2Tag tag = ReadTag(Mp3Bytes.Tag23(
+                Mp3Bytes.Frame("PCNT", new byte[] { 0, 0, 1, 44 }),
+                Mp3Bytes.Frame("POPM", Mp3Bytes.Join(Encoding.ASCII.GetBytes("a@b.c\0"), new byte[] { 200, 0, 0, 0, 5 })),
+                Mp3Bytes.Frame("IPLS", Mp3Bytes.Join(new byte[] { 0 }, latin1People)),
+                Mp3Bytes.Frame("SYLT", Mp3Bytes.Join(new byte[] { 1 }, Encoding.ASCII.GetBytes("eng"), new byte[] { 2, 1 },
+                    Mp3Bytes.Utf16("d"), new byte[] { 0, 0 },
+                    Mp3Bytes.Utf16("Hi"), new byte[] { 0, 0, 0, 0, 3, 232 },
+                    Mp3Bytes.Utf16("Yo"), new byte[] { 0, 0, 0, 0, 7, 208 }))));
+
+            Assert.Equal(300, tag.GetFrame<ID3PlayCounterFrame>().Counter);
+            ID3PopularimeterFrame popularimeter = tag.GetFrame<ID3PopularimeterFrame>();
+            Assert.Equal("a@b.c", popularimeter.EMailAddress);
+            Assert.Equal((byte)200, popularimeter.Rating);
+            Assert.Equal(5, popularimeter.Counter);
+            Assert.Equal("Producer: Some One; Mixer: Other", tag.GetFrame<ID3InvolvedPeopleListFrame>().ToString());
+
+            ID3SynchronizedLyricsFrame lyrics = tag.GetFrame<ID3SynchronizedLyricsFrame>();
+            Assert.Empty(lyrics.Exceptions);
+            Assert.Equal("eng", lyrics.Language);
+            Assert.Equal("d", lyrics.Description);
+            Assert.Equal(2, lyrics.SynchronizedLyrics.Count);
+            Assert.Equal("Yo", lyrics.SynchronizedLyrics[1].Lyric);
+            Assert.Equal(2000, lyrics.SynchronizedLyrics[1].Position);
+        }
+
         [Theory]
         [InlineData("(17)", "Rock")]
         [InlineData("(17)Hard", "Hard")]
