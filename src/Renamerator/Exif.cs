@@ -12,6 +12,16 @@ namespace Renamerator
     /// </summary>
     public static class Exif
     {
+        // The token list, read once rather than for every file.
+        private static readonly XmlDocument s_properties = LoadProperties();
+
+        private static XmlDocument LoadProperties()
+        {
+            XmlDocument properties = new XmlDocument();
+            properties.Load(Assembly.GetExecutingAssembly().GetManifestResourceStream("Renamerator.exifProperties.xml"));
+            return properties;
+        }
+
         /// <summary>
         /// The value of the property that field names (a lower-case element name of
         /// exifProperties.xml): text without its trailing zero, numbers as numbers, and a fraction
@@ -19,9 +29,7 @@ namespace Renamerator
         /// </summary>
         public static string GetEXIFValue(string fileName, string field)
         {
-            XmlDocument properties = new XmlDocument();
-            properties.Load(Assembly.GetExecutingAssembly().GetManifestResourceStream("Renamerator.exifProperties.xml"));
-            XmlElement property = properties.DocumentElement[field];
+            XmlElement property = s_properties.DocumentElement[field];
             if (property == null)
                 return "";
             int tag = Convert.ToInt32(property.GetAttribute("tag"));
