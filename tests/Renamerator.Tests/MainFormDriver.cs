@@ -118,6 +118,19 @@ namespace Renamerator.Tests
             return byName;
         }
 
+        /// <summary>Raises a control's event through its protected On... method, as Windows Forms does.</summary>
+        public static void Raise(Control control, string method, EventArgs args)
+        {
+            control.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { args });
+        }
+
+        /// <summary>Drops a file or folder on the window, as Explorer does.</summary>
+        public void Drop(string path)
+        {
+            DataObject data = new DataObject(DataFormats.FileDrop, new[] { path });
+            Raise(Form, "OnDragDrop", new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+        }
+
         /// <summary>
         /// Answers the next modal dialog of that type once it is up: answer sets its fields, then
         /// the dialog closes with OK.

@@ -1,8 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
+using About_Box;
 using Registry_Lib;
 using Xunit;
 
@@ -211,6 +214,72 @@ namespace Renamerator.Tests
                 Assert.True(driver.Menu("ignoreCaseToolStripMenuItem").Checked);
                 Assert.False(driver.Menu("includeSubdirectoriesToolStripMenuItem").Checked);
                 Assert.Equal(640, driver.Form.Width);
+            }
+        }
+
+        [Fact]
+        public void The_list_follows_files_made_and_deleted_in_the_folder()
+        {
+            WriteFiles("a.txt");
+            using (MainFormDriver driver = new MainFormDriver(_folder.Path))
+            {
+                WriteFiles("b.txt");
+                MainFormDriver.PumpUntil(() => driver.Column("dataGridViewSource").Contains("b.txt"));
+
+                File.Delete(Path.Combine(_folder.Path, "a.txt"));
+                MainFormDriver.PumpUntil(() => !driver.Column("dataGridViewSource").Contains("a.txt"));
+                Assert.Equal(new[] { "b.txt" }, driver.Column("dataGridViewSource").ToArray());
+            }
+        }
+
+        [Fact]
+        public void Double_click_takes_the_name_as_pattern_and_Select_All_selects_every_row()
+        {
+            WriteFiles("a.txt", "b.txt", "c.txt");
+            using (MainFormDriver driver = new MainFormDriver(_folder.Path))
+            {
+                DataGridView grid = driver.Control<DataGridView>("dataGridViewSource");
+                driver.Replacement = "old";
+                MainFormDriver.Raise(grid, "OnCellDoubleClick", new DataGridViewCellEventArgs(0, 1));
+                Assert.Equal(grid.Rows[1].Cells[0].Value, driver.Pattern);
+                Assert.Equal("", driver.Replacement);
+
+                grid.ClearSelection();
+                grid.Rows[2].Selected = true;
+                Assert.Single(grid.SelectedRows);
+                driver.Menu("selectAllToolStripMenuItem").PerformClick();
+                Assert.Equal(3, grid.SelectedRows.Count);
+            }
+        }
+
+        [Fact]
+        public void A_dropped_folder_is_listed_and_a_dropped_file_opens_its_folder()
+        {
+            WriteFiles("top.txt");
+            Directory.CreateDirectory(Path.Combine(_folder.Path, "sub"));
+            _folder.Write(Path.Combine("sub", "inner.txt"), new byte[1]);
+            using (MainFormDriver driver = new MainFormDriver(_folder.Path))
+            {
+                driver.Drop(Path.Combine(_folder.Path, "sub"));
+                Assert.Equal(new[] { "inner.txt" }, driver.Column("dataGridViewSource").ToArray());
+
+                driver.Drop(Path.Combine(_folder.Path, "top.txt"));
+                Assert.Equal(new[] { "top.txt" }, driver.Column("dataGridViewSource").ToArray());
+            }
+        }
+
+        [Fact]
+        public void About_shows_the_program_name_and_version()
+        {
+            using (MainFormDriver driver = new MainFormDriver(_folder.Path))
+            {
+                driver.Menu("aboutToolStripMenuItem").PerformClick();
+                FormAbout about = null;
+                MainFormDriver.PumpUntil(() => (about = Application.OpenForms.OfType<FormAbout>().FirstOrDefault()) != null);
+
+                AssemblyName program = typeof(mainForm).Assembly.GetName();
+                Assert.Equal("Renamerator\r\nVersion " + program.Version, about.Controls[0].Text);
+                about.Close();
             }
         }
 
