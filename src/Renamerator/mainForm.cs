@@ -22,6 +22,8 @@ namespace Renamerator
         protected int _ordinal;
         protected bool _cancelRequest = false;
         private FileSystemWatcher _watcher = new FileSystemWatcher();
+        // The messages of the last Execute Rename's failed files, by full path.
+        private Dictionary<string, string> _failures = new Dictionary<string, string>();
 
         private Random _rnd = new Random();
 
@@ -153,6 +155,14 @@ namespace Renamerator
             dataGridViewPreview.Rows.Clear();
             
             LoadDirectory(_directory);
+
+            // A reload empties the preview, so the files that failed get their messages back.
+            for (int i = 0; i < dataGridViewSource.RowCount; i++)
+            {
+                string message;
+                if (_failures.TryGetValue(_directory + dataGridViewSource.Rows[i].Cells[0].Value, out message))
+                    dataGridViewPreview.Rows[i].Cells[0].Value = message;
+            }
 
             dataGridViewSource.SelectAll();
             dataGridViewPreview.ClearSelection();
@@ -480,7 +490,7 @@ namespace Renamerator
             toolStripProgressBar1.Maximum = rows.Count;
             toolStripProgressBar1.Value = 0;
             toolStripProgressBar1.Visible = true;
-            Dictionary<string, string> failures = new Dictionary<string, string>();
+            _failures.Clear();
 
             foreach (DataGridViewRow row in rows)
             {
@@ -504,7 +514,8 @@ namespace Renamerator
                 catch (Exception ex)
                 {
                     previewCell.Value = ex.Message;
-                    failures[row.Cells[0].Value.ToString()] = ex.Message;
+                    if (execute)
+                        _failures[_directory + row.Cells[0].Value] = ex.Message;
                 }
 
                 toolStripProgressBar1.PerformStep();
@@ -519,14 +530,7 @@ namespace Renamerator
                 return;
             }
 
-            // The reload empties the preview, so the files that failed get their messages back.
             LoadDirectory();
-            for (int i = 0; i < dataGridViewSource.RowCount; i++)
-            {
-                string message;
-                if (failures.TryGetValue(dataGridViewSource.Rows[i].Cells[0].Value.ToString(), out message))
-                    dataGridViewPreview.Rows[i].Cells[0].Value = message;
-            }
         }
 
         private void InsertProperty(object sender, EventArgs e)

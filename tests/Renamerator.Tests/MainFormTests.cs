@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -79,6 +80,9 @@ namespace Renamerator.Tests
                 driver.Pattern = @"^([ab])\.txt$";
                 driver.Replacement = "$1.dat";
                 driver.Menu("executeRenameToolStripMenuItem").PerformClick();
+                // The watcher reports b.txt's rename within a second and reloads the list.
+                Stopwatch watch = Stopwatch.StartNew();
+                MainFormDriver.PumpUntil(() => watch.Elapsed > TimeSpan.FromSeconds(2));
 
                 Assert.Equal(new[] { "a.dat", "a.txt", "b.dat" }, Sorted(Directory.GetFiles(_folder.Path), true));
                 Dictionary<string, string> preview = driver.Preview();
