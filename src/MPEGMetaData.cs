@@ -26,9 +26,10 @@ namespace HundredMilesSoftware.UltraID3Lib
 					{
 						//NOTE: layer bits could be either 0x11100000 or 0*10000000.
 						byte b = reader.ReadByte();
-						// A third byte of 0xF0 or more has all four bitrate bits set. A set low
-						// bit is rejected as well. Both cases go back to scanning.
-						if(b < 0xF0 && (b & 0x01) != 0x01) //Bit 9 not used so ignore.
+						// A third byte of 0xF0 or more has all four bitrate bits set. The
+						// reserved sample rate code 3 is rejected as well. Both cases go back to
+						// scanning.
+						if(b < 0xF0 && (b & 0x0C) != 0x0C)
 						{
 							break;
 						}
@@ -58,6 +59,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 		/// </summary>
 		internal MPEGFrameInfo(BinaryReader reader, long audioDataLength, long firstAudioFrameIndex)
 		{
+			m_firstAudioFrameIndex = firstAudioFrameIndex;
 			ParseHeader(reader, audioDataLength, firstAudioFrameIndex);		
 		}
 
@@ -486,8 +488,8 @@ namespace HundredMilesSoftware.UltraID3Lib
 		}
 
 		/// <summary>
-		/// Uses bits 2-3 of byte 2. MPEG2 and MPEG2.5 share the same table here, and the reserved
-		/// code 3 returns 0.
+		/// Uses bits 2-3 of byte 2. MPEG2 rates are half of MPEG1's and MPEG2.5 rates a quarter,
+		/// and the reserved code 3 returns 0.
 		/// </summary>
 		static private int CalcFrequency(LevelTypes level, byte header)
 		{
@@ -506,7 +508,6 @@ namespace HundredMilesSoftware.UltraID3Lib
 							return 0;
 					}
 				case LevelTypes.MPEG2:
-				case LevelTypes.MPEG2_5:
 					switch(GetBitValue(header, 2, 2))
 					{
 						case 0:
@@ -515,6 +516,18 @@ namespace HundredMilesSoftware.UltraID3Lib
 							return 24000;
 						case 2:
 							return 16000;
+						default:
+							return 0;
+					}
+				case LevelTypes.MPEG2_5:
+					switch(GetBitValue(header, 2, 2))
+					{
+						case 0:
+							return 11025;
+						case 1:
+							return 12000;
+						case 2:
+							return 8000;
 						default:
 							return 0;
 					}
@@ -577,7 +590,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 
 		static private EmphasisTypes GetEmphasis(byte header)
 		{
-			switch(GetBitValue(header, 1, 2))
+			switch(GetBitValue(header, 0, 2))
 			{
 				case 0:
 					return EmphasisTypes.None;
@@ -621,7 +634,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 		}
 
 		/// <summary>
-		/// Returns the length in bytes of a MPEG1 Layer 3 frame without the Xing VBR header.
+		/// Returns the length in bytes of the first MPEG frame, taking its level and layer.
 		/// </summary>
 		/// <returns>Number of bytes in the first MP3 Frame.</returns>
 		public int GetFrameLength()
@@ -629,20 +642,21 @@ namespace HundredMilesSoftware.UltraID3Lib
 			//Some formulas from http://mpgedit.org/mpgedit/mpeg_format/MP3Format.html
 			switch(m_layer)
 			{
-				// Layer 1 and Layer 2 share this formula. Padding counts as 4 bytes, and the total
-				// is multiplied by 4.
-				case LayerTypes.MPEGLayer1: //fall through
-				case LayerTypes.MPEGLayer2:
+				// Layer 1 counts in slots of 4 bytes, and padding adds one slot.
+				case LayerTypes.MPEGLayer1:
 				{
 					int paddingSize;
 					if(m_paddingFlag)
-						paddingSize = 4; //4 bytes
+						paddingSize = 1; //1 slot
 					else
 						paddingSize = 0; //no bytes
-					// For example, 128 kbit/s at 44100 Hz with no padding gives (12 * 128000 /
-					// 44100) * 4 = 139.3, rounded to 139.
-					return (int)System.Math.Round(( ((double)(12 * ( m_bitrate*1000)) / (double)m_frequency + paddingSize) * 4));
+					// For example, 128 kbit/s at 44100 Hz with no padding gives floor(12 * 128000 /
+					// 44100) * 4 = 34 * 4 = 136.
+					return (int)System.Math.Round(( System.Math.Floor((double)(12 * ( m_bitrate*1000)) / (double)m_frequency) + paddingSize) * 4);
 				}
+				// Layer 2 uses the Layer 3 formula. MPEG2 and MPEG2.5 Layer 3 frames hold half the
+				// samples, so they take 72 in place of 144.
+				case LayerTypes.MPEGLayer2:
 				case LayerTypes.MPEGLayer3:
 				{
 					int paddingSize;
@@ -652,7 +666,8 @@ namespace HundredMilesSoftware.UltraID3Lib
 						paddingSize = 0; //no bytes
 					// For example, 128 kbit/s at 44100 Hz gives floor(144 * 128000 / 44100) = 417,
 					// or 418 with padding.
-					return (int)System.Math.Round(System.Math.Floor(144 * ((double)(m_bitrate*1000) / (double)m_frequency ) + paddingSize));
+					int coefficient = (m_layer == LayerTypes.MPEGLayer3 && m_level != LevelTypes.MPEG1) ? 72 : 144;
+					return (int)System.Math.Round(System.Math.Floor(coefficient * ((double)(m_bitrate*1000) / (double)m_frequency ) + paddingSize));
 				}
 			}
 			return 0;

@@ -81,6 +81,37 @@ namespace Renamerator.Tests
             }
         }
 
+        static MPEGFrameInfo ParseAfterThreeBytes(params byte[] header)
+        {
+            using (TempFolder folder = new TempFolder())
+            {
+                string path = folder.Write("a.mp3", new byte[] { 1, 2, 3 }, header, new byte[1000]);
+                using (BinaryReader reader = Open(path))
+                    return new MPEGFrameInfo(reader, 1004, 3);
+            }
+        }
+
+        [Fact]
+        public void MPEGFrameInfo_takes_the_rate_and_frame_length_of_each_level_and_layer()
+        {
+            // MPEG2.5 Layer 3 at 64 kbit/s: a quarter of MPEG1's rate, and 72 * 64000 / 11025 bytes.
+            MPEGFrameInfo info = ParseAfterThreeBytes(0xFF, 0xE3, 0x80, 0x00);
+            Assert.Equal(LevelTypes.MPEG2_5, info.Level);
+            Assert.Equal(11025, info.Frequency);
+            Assert.Equal(417, info.GetFrameLength());
+            Assert.Equal(3, info.FirstAudioFrameIndex);
+
+            // MPEG1 Layer 2 at 128 kbit/s, 44100 Hz: 144 * 128000 / 44100 bytes.
+            info = ParseAfterThreeBytes(0xFF, 0xFD, 0x80, 0x00);
+            Assert.Equal(LayerTypes.MPEGLayer2, info.Layer);
+            Assert.Equal(417, info.GetFrameLength());
+
+            // MPEG1 Layer 1 at 128 kbit/s, 44100 Hz, padded: 34 slots of 4 bytes and one more.
+            info = ParseAfterThreeBytes(0xFF, 0xFF, 0x42, 0x00);
+            Assert.Equal(LayerTypes.MPEGLayer1, info.Layer);
+            Assert.Equal(140, info.GetFrameLength());
+        }
+
         [Fact]
         public void MPEGFrameInfo_records_a_file_with_no_frame_sync()
         {
