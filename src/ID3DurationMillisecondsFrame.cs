@@ -96,8 +96,7 @@ namespace HundredMilesSoftware.UltraID3Lib
             }
             set
             {
-                // Zero and negative durations throw; null clears the number but leaves Text as it
-                // was.
+                // Zero and negative durations throw; null clears the number and the text.
                 if (value.HasValue)
                 {
                     if (value.Value > 0L)
@@ -113,6 +112,7 @@ namespace HundredMilesSoftware.UltraID3Lib
                 else
                 {
                     this.m_durationMilliseconds = default(long?);
+                    Text = string.Empty;
                 }
             }
         }

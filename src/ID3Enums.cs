@@ -62,6 +62,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 		RecordingDates,
 		RecordingDayMonth,
 		RelativeVolumeAdjustment,
+		Reverb,
 		SizeBytes,
 		Subtitle,
 		SynchronizedLyrics,

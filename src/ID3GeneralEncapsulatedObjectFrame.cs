@@ -43,11 +43,11 @@ namespace HundredMilesSoftware.UltraID3Lib
 
             try
             {
-                // The MIME type is searched for a single zero byte from index 1 whatever the
-                // encoding; -1 when none is found makes the length negative and lands in the
+                // The MIME type is ISO-8859-1 ending in a single zero byte from index 1 whatever
+                // the encoding; -1 when none is found makes the length negative and lands in the
                 // general catch.
                 int nullPos = Array.IndexOf<byte>(frameBytes, 0, 1);
-                MIMEType = ID3Helper.DecodeString(this, frameBytes, 1, nullPos - 1, textEncoding);
+                MIMEType = ID3Helper.DecodeString(this, frameBytes, 1, nullPos - 1, TextEncodingTypes.ISO88591);
 
                 int startPos = nullPos + 1;
                 int endPos = ID3Helper.FindTerminator(frameBytes, startPos, textEncoding);
@@ -131,9 +131,9 @@ namespace HundredMilesSoftware.UltraID3Lib
             System.IO.MemoryStream ms = new System.IO.MemoryStream();
             System.IO.BinaryWriter bw = new System.IO.BinaryWriter(ms);
 
-            // The MIME type and description go through EncodeString while the file name goes
-            // through EncodeTerminatedString, so the terminators written differ between them.
-            byte[] mimeTypeBytes = ID3Helper.EncodeString(this, this.MIMEType, this.TextEncodingType);
+            // The MIME type is ISO-8859-1 with a single zero byte; the file name and description
+            // end in a terminator of the encoding's size.
+            byte[] mimeTypeBytes = ID3Helper.EncodeString(this, this.MIMEType, TextEncodingTypes.ISO88591);
             byte[] fileNameBytes = ID3Helper.EncodeTerminatedString(this, this.FileName, this.TextEncodingType);
             byte[] descBytes = ID3Helper.EncodeString(this, this.Description, this.TextEncodingType);
 
@@ -142,7 +142,7 @@ namespace HundredMilesSoftware.UltraID3Lib
             bw.Write((byte)0);
             bw.Write(fileNameBytes);
             bw.Write(descBytes);
-            bw.Write((byte)0);
+            bw.Write(new byte[ID3Helper.TerminatorLength(this.TextEncodingType)]);
             bw.Write(this.EncapsulatedObject);
 
             return ms.ToArray();

@@ -144,8 +144,8 @@ namespace HundredMilesSoftware.UltraID3Lib
                                 strGenreNumAsString = strGenreNumAsString.Trim(m_genreNumberSeperators);
                                 try
                                 {
-                                    // Genre numbers must fit in a byte; "300" raises
-                                    // OverflowException and is recorded rather than thrown.
+                                    // Genre numbers must be whole and fit in a byte; "300" or
+                                    // "17.5" is recorded rather than thrown.
                                     byte genreNum = byte.Parse(strGenreNumAsString);
 
                                     if (GenreInfoCollection.IsValidGenre(genreNum))
@@ -158,6 +158,10 @@ namespace HundredMilesSoftware.UltraID3Lib
                                     }
                                 }
                                 catch (OverflowException)
+                                {
+                                    this.Exceptions.Add(new ID3InvalidGenreException(this, strGenreNumAsString));
+                                }
+                                catch (FormatException)
                                 {
                                     this.Exceptions.Add(new ID3InvalidGenreException(this, strGenreNumAsString));
                                 }

@@ -14,7 +14,7 @@ namespace HundredMilesSoftware.UltraID3Lib {
         const string fFrameID = "PRIV";
 
         string mOwnerIdentifier;
-        byte[] mPrivateData;
+        byte[] mPrivateData = new byte[0];
 
         /// <summary>
         /// The layout is an ISO-8859-1 owner identifier ending in a zero byte, followed by the

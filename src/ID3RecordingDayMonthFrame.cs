@@ -69,9 +69,17 @@ namespace HundredMilesSoftware.UltraID3Lib {
                 }
 
                 // Assigned through the properties, so the range checks apply and Text is rebuilt
-                // from both values.
-                this.Day = day;
-                this.Month = month;
+                // from both values. A value out of range is recorded and left null.
+                try {
+                    this.Day = day;
+                } catch (ID3v2DayNumFormatException exception7) {
+                    Exceptions.Add(exception7);
+                }
+                try {
+                    this.Month = month;
+                } catch (ID3v2MonthNumFormatException exception8) {
+                    Exceptions.Add(exception8);
+                }
             } else {
                 // An empty text leaves both fields null, and IsSet stays false.
                 this.mDay = default(byte?);

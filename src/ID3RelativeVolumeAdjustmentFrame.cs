@@ -46,6 +46,8 @@ namespace HundredMilesSoftware.UltraID3Lib {
         /// Creates a new relative volume adjustment frame
         /// </summary>
         public ID3RelativeVolumeAdjustmentFrame() {
+            // The reader decodes 16-bit values only.
+            this.bitsForRVChange = 16;
             this.rightChannelRelativeVolumeAdjustmentType = RelativeVolumeAdjustmentType.Decrement;
             this.rightChannelRelativeVolumeChange = 0;
             this.rightChannelPeakVolume = 0;
@@ -287,25 +289,25 @@ namespace HundredMilesSoftware.UltraID3Lib {
             // bits
             _with1.Write(this.bitsForRVChange);
 
-            // right, left
-            _with1.Write(this.rightChannelRelativeVolumeChange);
-            _with1.Write(this.leftChannelRelativeVolumeChange);
+            // right, left; the values go through ID3Helper in the byte order that the reader uses
+            _with1.Write(ID3Helper.ShortToBytes(this.rightChannelRelativeVolumeChange));
+            _with1.Write(ID3Helper.ShortToBytes(this.leftChannelRelativeVolumeChange));
 
             // right, left
-            _with1.Write(this.rightChannelPeakVolume);
-            _with1.Write(this.leftChannelPeakVolume);
+            _with1.Write(ID3Helper.ShortToBytes(this.rightChannelPeakVolume));
+            _with1.Write(ID3Helper.ShortToBytes(this.leftChannelPeakVolume));
 
             // back right, back left
-            _with1.Write(this.rightBackChannelRelativeVolumeChange);
-            _with1.Write(this.leftBackChannelRelativeVolumeChange);
-            _with1.Write(this.rightBackChannelPeakVolume);
-            _with1.Write(this.leftBackChannelPeakVolume);
+            _with1.Write(ID3Helper.ShortToBytes(this.rightBackChannelRelativeVolumeChange));
+            _with1.Write(ID3Helper.ShortToBytes(this.leftBackChannelRelativeVolumeChange));
+            _with1.Write(ID3Helper.ShortToBytes(this.rightBackChannelPeakVolume));
+            _with1.Write(ID3Helper.ShortToBytes(this.leftBackChannelPeakVolume));
 
             // center, bass
-            _with1.Write(this.centerChannelRelativeVolumeChange);
-            _with1.Write(this.centerChannelPeakVolume);
-            _with1.Write(this.bassChannelRelativeVolumeChange);
-            _with1.Write(this.bassChannelPeakVolume);
+            _with1.Write(ID3Helper.ShortToBytes(this.centerChannelRelativeVolumeChange));
+            _with1.Write(ID3Helper.ShortToBytes(this.centerChannelPeakVolume));
+            _with1.Write(ID3Helper.ShortToBytes(this.bassChannelRelativeVolumeChange));
+            _with1.Write(ID3Helper.ShortToBytes(this.bassChannelPeakVolume));
 
             _with1 = null;
 

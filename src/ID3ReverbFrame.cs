@@ -91,8 +91,7 @@ namespace HundredMilesSoftware.UltraID3Lib {
         /// </summary>
         public override FrameTypes FrameType {
             get {
-                // This returns the relative volume adjustment type, not a separate reverb type.
-                return FrameTypes.RelativeVolumeAdjustment;
+                return FrameTypes.Reverb;
             }
         }
 

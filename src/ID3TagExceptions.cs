@@ -470,6 +470,7 @@ namespace HundredMilesSoftware.UltraID3Lib
                 else
                 {
                     _beatsPerMinute = null;
+                    Text = string.Empty;
                 }
             }
         }
@@ -526,7 +527,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 
 	public abstract class ID3TextEncodingLangDescFrame : ID3TextEncodingLangFrame
 	{
-		private string _description;
+		private string _description = string.Empty;
 
 		internal ID3TextEncodingLangDescFrame(TextEncodingTypes textEncodingType) : base(textEncodingType)
 		{
@@ -711,6 +712,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 		public ID3CompactDiscIdentifierFrame()
 		{
 			_trackFrAddresses = new ArrayList();
+			_frameBytes = new byte[0];
 		}
 
 		internal ID3CompactDiscIdentifierFrame(byte[] frameBytes)
@@ -732,10 +734,10 @@ namespace HundredMilesSoftware.UltraID3Lib
 					// Calculate how many TOC tracks are in the frame.
 					int trkCount = (int)Math.Round((double)(frameBytes.Length - 12) / 8);
 
-					// The loop runs trkCount + 1 times, because trkCount does not include the
-					// lead-out entry. For a 36-byte frame, (36 - 12) / 8 = 3, so four 8-byte
-					// entries are read after the 4-byte header.
-					for (int index = 0; index <= trkCount; index++)
+					// trkCount does not include the lead-out entry, which is read after the loop.
+					// For a 36-byte frame, (36 - 12) / 8 = 3, so three 8-byte track entries and
+					// the lead-out are read after the 4-byte header.
+					for (int index = 0; index < trkCount; index++)
 					{
 						byte[] trkFrame = frBReader.ReadBytes(8);
 						_trackFrAddresses.Add(trkFrame);
@@ -779,8 +781,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 
 		/// <summary>
 		/// The stored bytes are returned unchanged, so changes made through the parsed header,
-		/// track or lead-out arrays are never written. Only the byte-array constructor sets
-		/// _frameBytes.
+		/// track or lead-out arrays are never written. A frame made without bytes holds none.
 		/// </summary>
 		internal override byte[] GetFrameBytes()
 		{
@@ -892,7 +893,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 
     	internal abstract byte[] GetFrameBytes();
 
-    	public abstract string ToString();
+    	public abstract override string ToString();
     	public abstract string FrameID { get; }
     	public abstract FrameTypes FrameType { get; }
     	public abstract string FrameName { get; }
@@ -1176,7 +1177,7 @@ namespace HundredMilesSoftware.UltraID3Lib
         // The user is giving us the duration of the track
 		private TimeSpan _duration;
 
-		public ID3DurationHoursMinutesFrame(TextEncodingTypes textEncodingType) : base(TextEncodingTypes.ISO88591) {}
+		public ID3DurationHoursMinutesFrame(TextEncodingTypes textEncodingType) : base(textEncodingType) {}
 
 		public ID3DurationHoursMinutesFrame(TimeSpan duration) : base(TextEncodingTypes.ISO88591)
 		{
@@ -1229,9 +1230,9 @@ namespace HundredMilesSoftware.UltraID3Lib
 			// A zero duration is written as empty text.
 			if (!_duration.Equals(TimeSpan.Zero))
 			{
-                // Only the Hours and Minutes parts are used, without zero padding, and whole days
-                // are dropped. 1 h 5 min gives "1:5", 25 h gives "1:0", and 30 s gives "0:0".
-                this.Text = _duration.Hours.ToString() + ":" + _duration.Minutes.ToString();
+                // Whole hours, days included, and minutes, each padded to two digits. 1 h 5 min
+                // gives "01:05", 25 h gives "25:00", and 30 s gives "00:00".
+                this.Text = ((int)_duration.TotalHours).ToString("00") + ":" + _duration.Minutes.ToString("00");
 			}
 			else
 			{

@@ -45,10 +45,9 @@ namespace HundredMilesSoftware.UltraID3Lib
 			}
 			try
 			{
-				// Language and Text are set only once the text decodes; if decoding fails both
-				// stay at their initial values.
-				string text = ID3Helper.DecodeString(this, frameBytes, 4, textEncodingTypes);
+				// The language is kept even when the text fails to decode; Text then stays empty.
 				this.Language = language;
+				string text = ID3Helper.DecodeString(this, frameBytes, 4, textEncodingTypes);
 				this.Text = text;
 			}
 			catch (ID3TagException ex3)

@@ -10,7 +10,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 	/// </summary>
 	public class ID3UniqueFileIDFrame : ID3TextFrame
 	{
-		private byte[] identifier;
+		private byte[] identifier = new byte[0];
 
 		private const string FrameIdentifier = "UFID";
 

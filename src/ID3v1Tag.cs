@@ -102,7 +102,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 			// bytes, a zero, then the track byte.
 			if (comments.Substring(28, 1) != "\0")
 			{
-				m_Comments = comments;
+				m_Comments = RemoveNulls(comments);
 			}
 			else
 			{
@@ -165,7 +165,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 				{
 					throw new ID3v1AlbumTooLongException(this, value);
 				}
-				m_Album = value;
+				m_Album = Strings.Trim(value);
 			}
 		}
 		public string Artist
@@ -179,7 +179,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 				}
 				else
 				{
-					m_Artist = value;
+					m_Artist = Strings.Trim(value);
 				}
 			}
 		}
@@ -202,7 +202,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 				}
 				else
 				{
-					m_Title = value;
+					m_Title = Strings.Trim(value);
 				}
 			}
 		}

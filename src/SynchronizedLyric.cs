@@ -150,7 +150,16 @@ namespace HundredMilesSoftware.UltraID3Lib
 
 		public void Remove(string value)
 		{
-			this.List.Remove(value);
+			this.List.RemoveAt(IndexOf(value));
+		}
+
+		/// <summary>The index of the first line with this text, or -1.</summary>
+		private int IndexOf(string lyric)
+		{
+			for (int index = 0; index < this.List.Count; index++)
+				if (this[index].Lyric == lyric)
+					return index;
+			return -1;
 		}
 		#endregion
 
@@ -296,9 +305,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 
 		internal void NotifyUpdate(string lyric)
 		{
-			// The items are SynchronizedLyric objects, so this string lookup relies on the list's
-			// equality comparison.
-			int index = this.List.IndexOf(lyric);	
+			int index = IndexOf(lyric);
 			OnListChanged(new ListChangedEventArgs( ListChangedType.ItemChanged, index));
 		}
 

@@ -38,6 +38,29 @@ namespace Renamerator.Tests
         }
 
         [Fact]
+        public void ID3v1Tag_writes_values_with_trailing_spaces_within_the_128_bytes()
+        {
+            using (TempFolder folder = new TempFolder())
+            {
+                string path = folder.Write("a.mp3", Mp3Bytes.MpegFrames(1), Mp3Bytes.Id3v1("Title", "Artist", "Album", "1999", "Comments", 7, 17));
+                ID3v1Tag tag;
+                using (BinaryReader reader = Open(path))
+                    tag = new ID3v1Tag(reader, path);
+                tag.Title = "New title" + new string(' ', 30);
+                tag.Write();
+
+                Assert.Equal(Mp3Bytes.FrameLength + 128, new FileInfo(path).Length);
+                using (BinaryReader reader = Open(path))
+                {
+                    tag = new ID3v1Tag(reader, path);
+                    Assert.Equal("New title", tag.Title);
+                    Assert.Equal("Artist", tag.Artist);
+                    Assert.Equal("Rock", tag.GenreName);
+                }
+            }
+        }
+
+        [Fact]
         public void ID3v1Tag_records_a_year_that_is_no_number_and_reads_on()
         {
             using (TempFolder folder = new TempFolder())

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using System.Text;
 using HundredMilesSoftware.UltraID3Lib;
 using Xunit;
@@ -43,7 +44,8 @@ namespace Renamerator.Tests
                 Mp3Bytes.Frame("TIT2", Mp3Bytes.Join(new byte[] { 1 }, Encoding.Unicode.GetBytes("No mark"))),
                 Mp3Bytes.Frame("TPE1", Mp3Bytes.Join(new byte[] { 7 }, Encoding.ASCII.GetBytes("Artist"))),
                 Mp3Bytes.Frame("TALB", Mp3Bytes.Join(new byte[] { 1 }, new byte[] { 0xFE, 0xFF }, Encoding.BigEndianUnicode.GetBytes("Album"), new byte[] { 0, 0 })),
-                Mp3Bytes.Frame("TYER", Mp3Bytes.Text("99999"))));
+                Mp3Bytes.Frame("TYER", Mp3Bytes.Text("99999")),
+                Mp3Bytes.Frame("TDAT", Mp3Bytes.Text("3212"))));
 
             ID3TitleFrame title = tag.GetFrame<ID3TitleFrame>();
             Assert.Equal("", title.Title);
@@ -61,6 +63,63 @@ namespace Renamerator.Tests
             ID3YearFrame year = tag.GetFrame<ID3YearFrame>();
             Assert.Null(year.Year);
             Assert.IsType<ID3YearFormatException>(Assert.Single(year.Exceptions));
+
+            // Day 32 is out of range; the month is still read.
+            ID3RecordingDayMonthFrame dayMonth = tag.GetFrame<ID3RecordingDayMonthFrame>();
+            Assert.Null(dayMonth.Day);
+            Assert.Equal((byte)12, dayMonth.Month);
+            Assert.IsType<ID3v2DayNumFormatException>(Assert.Single(dayMonth.Exceptions));
+        }
+
+        [Fact]
+        public void Frames_read_from_a_tag_write_back_what_they_hold()
+        {
+            byte[] noMark = Encoding.Unicode.GetBytes("No mark");
+            ID3v2Tag tag = ReadTag(Mp3Bytes.Tag23(
+                Mp3Bytes.Frame("USER", Mp3Bytes.Join(new byte[] { 1 }, Encoding.ASCII.GetBytes("eng"), noMark)),
+                Mp3Bytes.Frame("COMM", Mp3Bytes.Join(new byte[] { 1 }, Encoding.ASCII.GetBytes("eng"), noMark)),
+                Mp3Bytes.Frame("MCDI", Mp3Bytes.Join(new byte[28], new byte[] { 0, 0, 0, 9, 0, 0, 0, 0 })),
+                Mp3Bytes.Frame("RVRB", new byte[12]),
+                Mp3Bytes.Frame("TBPM", Mp3Bytes.Text("120"))));
+
+            // Text that does not decode leaves the language and an empty text to write.
+            ID3TermsOfUseFrame terms = tag.GetFrame<ID3TermsOfUseFrame>();
+            Assert.Equal("eng", terms.Language);
+            Assert.Equal(new byte[] { 1, (byte)'e', (byte)'n', (byte)'g', 0xFF, 0xFE }, terms.GetFrameBytes());
+            Assert.Equal(new byte[] { 1, (byte)'e', (byte)'n', (byte)'g', 0xFF, 0xFE, 0, 0, 0xFF, 0xFE }, tag.GetFrame<ID3CommentsFrame>().GetFrameBytes());
+
+            // 36 bytes are a header, three tracks and the lead-out; formatting calls the frame's own ToString.
+            ID3CompactDiscIdentifierFrame compactDisc = tag.GetFrame<ID3CompactDiscIdentifierFrame>();
+            Assert.Equal(new byte[] { 0, 0, 0, 9, 0, 0, 0, 0 }, compactDisc.LeadOutBytes);
+            Assert.Equal("Header Byte Count: 4; Track Frame Addresses Count: 3; Lead Out Byte Count: 8", string.Format("{0}", compactDisc));
+
+            Assert.Equal(FrameTypes.Reverb, tag.GetFrame<ID3ReverbFrame>().FrameType);
+
+            ID3BeatsPerMinuteFrame beats = tag.GetFrame<ID3BeatsPerMinuteFrame>();
+            beats.BeatsPerMinute = null;
+            Assert.Equal(new byte[] { 0 }, beats.GetFrameBytes());
+        }
+
+        [Fact]
+        public void Frames_made_by_a_caller_read_back_from_their_bytes()
+        {
+            ID3RelativeVolumeAdjustmentFrame volume = new ID3RelativeVolumeAdjustmentFrame { RightChannelRelativeVolumeChange = 300, LeftChannelPeakVolume = 5 };
+            volume = new ID3RelativeVolumeAdjustmentFrame(volume.GetFrameBytes());
+            Assert.Empty(volume.Exceptions);
+            Assert.Equal(300, volume.RightChannelRelativeVolumeChange);
+            Assert.Equal(5, volume.LeftChannelPeakVolume);
+
+            ID3GeneralEncapsulatedObjectFrame generalObject = new ID3GeneralEncapsulatedObjectFrame("text/plain", "a.txt", "Notes", new byte[] { 1, 2, 3 });
+            generalObject.TextEncodingType = TextEncodingTypes.Unicode;
+            generalObject = new ID3GeneralEncapsulatedObjectFrame(generalObject.GetFrameBytes());
+            Assert.Empty(generalObject.Exceptions);
+            Assert.Equal("text/plain", generalObject.MIMEType);
+            Assert.Equal("a.txt", generalObject.FileName);
+            Assert.Equal("Notes", generalObject.Description);
+            Assert.Equal(new byte[] { 1, 2, 3 }, generalObject.EncapsulatedObject);
+
+            Assert.False(new ID3PrivateFrame { OwnerIdentifier = "owner" }.IsSet);
+            Assert.Equal("Windows Media Player Code: ", new ID3CompactDiscIdentifierFrame().ToString());
         }
 
         [Fact]
@@ -137,12 +196,21 @@ namespace Renamerator.Tests
             Assert.Equal(2, lyrics.SynchronizedLyrics.Count);
             Assert.Equal("Yo", lyrics.SynchronizedLyrics[1].Lyric);
             Assert.Equal(2000, lyrics.SynchronizedLyrics[1].Position);
+
+            // Lines are found by their text.
+            int changed = -2;
+            lyrics.SynchronizedLyrics.ListChanged += (sender, e) => changed = e.NewIndex;
+            lyrics.SynchronizedLyrics.NotifyUpdate("Yo");
+            Assert.Equal(1, changed);
+            lyrics.SynchronizedLyrics.Remove("Hi");
+            Assert.Equal("Yo", Assert.Single(lyrics.SynchronizedLyrics.Cast<SynchronizedLyric>()).Lyric);
         }
 
         [Theory]
         [InlineData("(17)", "Rock")]
         [InlineData("(17)Hard", "Hard")]
         [InlineData("Rock\0Pop", "Rock, Pop")]
+        [InlineData("17.5", null)]
         public void Genre_numbers_are_looked_up_and_names_are_kept(string text, string genre)
         {
             ID3v2Tag tag = ReadTag(Mp3Bytes.Tag23(Mp3Bytes.Frame("TCON", Mp3Bytes.Text(text))));
