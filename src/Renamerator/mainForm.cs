@@ -695,9 +695,8 @@ namespace Renamerator
         {
             try
             {
-                RegistryKey registry = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Classes\Folder\shell\Renamerator\command");
-                
-                registry.SetValue("", "\"" + System.Windows.Forms.Application.ExecutablePath + "\" \"%1\"");
+                using (RegistryKey registry = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Classes\Folder\shell\Renamerator\command"))
+                    registry.SetValue("", "\"" + System.Windows.Forms.Application.ExecutablePath + "\" \"%1\"");
             }
             catch (Exception)
             {
