@@ -26,27 +26,18 @@ namespace HundredMilesSoftware.UltraID3Lib {
                 // Int64.Parse rejects empty or non-numeric text with FormatException, and values
                 // beyond the long range with OverflowException. Both are handled below.
                 playlistDelayMilliseconds = Int64.Parse(this.Text);
-            } catch (System.FormatException exception) {
-                ProjectData.SetProjectError(exception);
-                System.FormatException formatException = exception;
+            } catch (System.FormatException) {
                 Exceptions.Add(new ID3v2PlaylistDelayMillisecondsFormatException(this, this.Text));
-                ProjectData.ClearProjectError();
-            } catch (System.OverflowException exception2) {
-                ProjectData.SetProjectError(exception2);
-                System.OverflowException overflowException = exception2;
+            } catch (System.OverflowException) {
                 Exceptions.Add(new ID3v2PlaylistDelayMillisecondsFormatException(this, this.Text));
-                ProjectData.ClearProjectError();
             }
 
             // The setter rejects negative values. A stored "-5" parses without error and is caught
             // here instead.
             try {
                 this.PlaylistDelayMilliseconds = playlistDelayMilliseconds;
-            } catch (ID3v2PlaylistDelayMillisecondsFormatException exception3) {
-                ProjectData.SetProjectError(exception3);
-                ID3v2PlaylistDelayMillisecondsFormatException validationExceptionPlaylistDelayMilliseconds = exception3;
-                Exceptions.Add(validationExceptionPlaylistDelayMilliseconds);
-                ProjectData.ClearProjectError();
+            } catch (ID3v2PlaylistDelayMillisecondsFormatException exception) {
+                Exceptions.Add(exception);
             }
 
         }

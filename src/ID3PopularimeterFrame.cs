@@ -35,11 +35,8 @@ namespace HundredMilesSoftware.UltraID3Lib {
                 this.Rating = rating;
                 // Goes through the Counter member inherited from the play counter frame.
                 this.Counter = counter;
-            } catch (System.Exception exception) {
-                ProjectData.SetProjectError(exception);
-                System.Exception exception1 = exception;
+            } catch (System.Exception) {
                 Exceptions.Add(new ID3v2InvalidFrameDataException(this));
-                ProjectData.ClearProjectError();
             }
 
         }

@@ -28,21 +28,12 @@ namespace HundredMilesSoftware.UltraID3Lib {
                     // characters.
                     dayString = Text.Substring(0, 2);
                     day = Convert.ToByte(dayString);
-                } catch (System.FormatException exception) {
-                    ProjectData.SetProjectError(exception);
-                    System.FormatException formatException = exception;
+                } catch (System.FormatException) {
                     Exceptions.Add(new ID3v2DayNumFormatException(this, dayString));
-                    ProjectData.ClearProjectError();
-                } catch (System.OverflowException exception2) {
-                    ProjectData.SetProjectError(exception2);
-                    System.OverflowException overflowException = exception2;
+                } catch (System.OverflowException) {
                     Exceptions.Add(new ID3v2DayNumFormatException(this, dayString));
-                    ProjectData.ClearProjectError();
-                } catch (System.ArgumentOutOfRangeException exception3) {
-                    ProjectData.SetProjectError(exception3);
-                    System.ArgumentOutOfRangeException argumentOutOfRangeException = exception3;
+                } catch (System.ArgumentOutOfRangeException) {
                     Exceptions.Add(new ID3v2DayNumFormatException(this, dayString));
-                    ProjectData.ClearProjectError();
                 }
 
                 string monthString = string.Empty;
@@ -51,34 +42,25 @@ namespace HundredMilesSoftware.UltraID3Lib {
                     // Needs at least 4 characters in total; "05" alone gives a day and no month.
                     monthString = Text.Substring(2, 2);
                     month = Convert.ToByte(monthString);
-                } catch (System.FormatException exception4) {
-                    ProjectData.SetProjectError(exception4);
-                    System.FormatException formatException1 = exception4;
+                } catch (System.FormatException) {
                     Exceptions.Add(new ID3v2MonthNumFormatException(this, monthString));
-                    ProjectData.ClearProjectError();
-                } catch (System.OverflowException exception5) {
-                    ProjectData.SetProjectError(exception5);
-                    System.OverflowException overflowException1 = exception5;
+                } catch (System.OverflowException) {
                     Exceptions.Add(new ID3v2MonthNumFormatException(this, monthString));
-                    ProjectData.ClearProjectError();
-                } catch (System.ArgumentOutOfRangeException exception6) {
-                    ProjectData.SetProjectError(exception6);
-                    System.ArgumentOutOfRangeException argumentOutOfRangeException1 = exception6;
+                } catch (System.ArgumentOutOfRangeException) {
                     Exceptions.Add(new ID3v2MonthNumFormatException(this, monthString));
-                    ProjectData.ClearProjectError();
                 }
 
                 // Assigned through the properties, so the range checks apply and Text is rebuilt
                 // from both values. A value out of range is recorded and left null.
                 try {
                     this.Day = day;
-                } catch (ID3v2DayNumFormatException exception7) {
-                    Exceptions.Add(exception7);
+                } catch (ID3v2DayNumFormatException exception) {
+                    Exceptions.Add(exception);
                 }
                 try {
                     this.Month = month;
-                } catch (ID3v2MonthNumFormatException exception8) {
-                    Exceptions.Add(exception8);
+                } catch (ID3v2MonthNumFormatException exception) {
+                    Exceptions.Add(exception);
                 }
             } else {
                 // An empty text leaves both fields null, and IsSet stays false.

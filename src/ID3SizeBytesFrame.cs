@@ -28,25 +28,16 @@ namespace HundredMilesSoftware.UltraID3Lib
 				}
 				catch (ID3v2SizeBytesFormatException ex)
 				{
-					ProjectData.SetProjectError(ex);
-					ID3v2SizeBytesFormatException ex2 = ex;
-					Exceptions.Add(ex2);
-					ProjectData.ClearProjectError();
+					Exceptions.Add(ex);
 				}
 			}
-			catch (FormatException ex3)
+			catch (FormatException)
 			{
-				ProjectData.SetProjectError(ex3);
-				FormatException ex4 = ex3;
 				Exceptions.Add(new ID3v2SizeBytesFormatException(this, Text));
-				ProjectData.ClearProjectError();
 			}
-			catch (OverflowException ex5)
+			catch (OverflowException)
 			{
-				ProjectData.SetProjectError(ex5);
-				OverflowException ex6 = ex5;
 				Exceptions.Add(new ID3v2SizeBytesFormatException(this, Text));
-				ProjectData.ClearProjectError();
 			}
 		}
 

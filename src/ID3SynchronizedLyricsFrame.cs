@@ -65,10 +65,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 				}
 				catch (ID3v2InvalidLanguageCodeFrameException ex)
 				{
-					ProjectData.SetProjectError(ex);
-					ID3v2InvalidLanguageCodeFrameException ex2 = ex;
-					Exceptions.Add(ex2);
-					ProjectData.ClearProjectError();
+					Exceptions.Add(ex);
 				}
 				// An undefined unit value makes the setter throw, and the outer catch collects it;
 				// fields after it keep their defaults.
@@ -80,12 +77,9 @@ namespace HundredMilesSoftware.UltraID3Lib
 				// ISO-8859-1 and 2 for Unicode.
 				this.synchronizedLyrics = this.ParseSynchronizedLyrics(frameContent, checked(num + ID3Helper.TerminatorLength(this.TextEncodingType)));
 			}
-			catch (ID3TagException ex3)
+			catch (ID3TagException ex)
 			{
-				ProjectData.SetProjectError(ex3);
-				ID3TagException ex4 = ex3;
-				Exceptions.Add(ex4);
-				ProjectData.ClearProjectError();
+				Exceptions.Add(ex);
 			}
 		}
 

@@ -398,11 +398,11 @@ namespace HundredMilesSoftware.UltraID3Lib
 				// text such as "abc" records two exceptions and BeatsPerMinute stays null.
 				num = long.Parse(this.Text);
 			}
-			catch (FormatException ex)
+			catch (FormatException)
             {
                Exceptions.Add(new ID3v2BeatsPerMinuteFormatException(this, this.Text));
 			}
-			catch (OverflowException ex)
+			catch (OverflowException)
 			{
 				Exceptions.Add(new ID3v2BeatsPerMinuteFormatException(this, this.Text));
 			}
@@ -573,7 +573,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 			{
 				Exceptions.Add(ex);
 			}
-			catch (Exception ex)
+			catch (Exception)
 			{
 				Exceptions.Add(new ID3v2InvalidFrameDataException(this));
             }

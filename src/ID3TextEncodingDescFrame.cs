@@ -33,10 +33,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 			}
 			catch (ID3TagException ex)
 			{
-				ProjectData.SetProjectError(ex);
-				ID3TagException ex2 = ex;
-				Exceptions.Add(ex2);
-				ProjectData.ClearProjectError();
+				Exceptions.Add(ex);
 			}
 		}
 

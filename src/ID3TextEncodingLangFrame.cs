@@ -37,11 +37,8 @@ namespace HundredMilesSoftware.UltraID3Lib
 			}
 			catch (ID3v2InvalidLanguageCodeFrameException ex)
 			{
-				ProjectData.SetProjectError(ex);
-				ID3v2InvalidLanguageCodeFrameException ex2 = ex;
 				language = string.Empty;
-				Exceptions.Add(ex2);
-				ProjectData.ClearProjectError();
+				Exceptions.Add(ex);
 			}
 			try
 			{
@@ -50,12 +47,9 @@ namespace HundredMilesSoftware.UltraID3Lib
 				string text = ID3Helper.DecodeString(this, frameBytes, 4, textEncodingTypes);
 				this.Text = text;
 			}
-			catch (ID3TagException ex3)
+			catch (ID3TagException ex)
 			{
-				ProjectData.SetProjectError(ex3);
-				ID3TagException ex4 = ex3;
-				Exceptions.Add(ex4);
-				ProjectData.ClearProjectError();
+				Exceptions.Add(ex);
 			}
 		}
 

@@ -33,19 +33,13 @@ namespace HundredMilesSoftware.UltraID3Lib
 				{
 					num = ID3Helper.ParseNullableShort(text);
 				}
-				catch (FormatException ex)
+				catch (FormatException)
 				{
-					ProjectData.SetProjectError(ex);
-					FormatException ex2 = ex;
 					Exceptions.Add(new ID3TrackNumFormatException(this, text));
-					ProjectData.ClearProjectError();
 				}
-				catch (OverflowException ex3)
+				catch (OverflowException)
 				{
-					ProjectData.SetProjectError(ex3);
-					OverflowException ex4 = ex3;
 					Exceptions.Add(new ID3TrackNumFormatException(this, text));
-					ProjectData.ClearProjectError();
 				}
 				try
 				{
@@ -53,19 +47,13 @@ namespace HundredMilesSoftware.UltraID3Lib
 					// no number is set.
 					TrackNum = num;
 				}
-				catch (ID3TrackNumFormatException ex5)
+				catch (ID3TrackNumFormatException ex)
 				{
-					ProjectData.SetProjectError(ex5);
-					ID3TrackNumFormatException ex6 = ex5;
-					Exceptions.Add(ex6);
-					ProjectData.ClearProjectError();
+					Exceptions.Add(ex);
 				}
-				catch (ID3v2TrackNumTrackCountRelationException ex7)
+				catch (ID3v2TrackNumTrackCountRelationException ex)
 				{
-					ProjectData.SetProjectError(ex7);
-					ID3v2TrackNumTrackCountRelationException ex8 = ex7;
-					Exceptions.Add(ex8);
-					ProjectData.ClearProjectError();
+					Exceptions.Add(ex);
 				}
 			}
 			// Parts after the second, as in "1/2/3", are ignored.
@@ -77,37 +65,25 @@ namespace HundredMilesSoftware.UltraID3Lib
 				{
 					num2 = ID3Helper.ParseNullableShort(text2);
 				}
-				catch (FormatException ex9)
+				catch (FormatException)
 				{
-					ProjectData.SetProjectError(ex9);
-					FormatException ex10 = ex9;
 					Exceptions.Add(new ID3v2TrackCountFormatException(this, text2));
-					ProjectData.ClearProjectError();
 				}
-				catch (OverflowException ex11)
+				catch (OverflowException)
 				{
-					ProjectData.SetProjectError(ex11);
-					OverflowException ex12 = ex11;
 					Exceptions.Add(new ID3v2TrackCountFormatException(this, text2));
-					ProjectData.ClearProjectError();
 				}
 				try
 				{
 					TrackCount = num2;
 				}
-				catch (ID3v2TrackCountFormatException ex13)
+				catch (ID3v2TrackCountFormatException ex)
 				{
-					ProjectData.SetProjectError(ex13);
-					ID3v2TrackCountFormatException ex14 = ex13;
-					Exceptions.Add(ex14);
-					ProjectData.ClearProjectError();
+					Exceptions.Add(ex);
 				}
-				catch (ID3v2TrackNumTrackCountRelationException ex15)
+				catch (ID3v2TrackNumTrackCountRelationException ex)
 				{
-					ProjectData.SetProjectError(ex15);
-					ID3v2TrackNumTrackCountRelationException ex16 = ex15;
-					Exceptions.Add(ex16);
-					ProjectData.ClearProjectError();
+					Exceptions.Add(ex);
 				}
 			}
 		}

@@ -77,12 +77,12 @@ namespace HundredMilesSoftware.UltraID3Lib
 			{
 				yearValue = ID3Helper.ParseNullableShort(year);
 			}
-			catch (FormatException ex)
+			catch (FormatException)
 			{
 				m_Exceptions.Add(new ID3YearFormatException(
 					this, year));
 			}
-			catch (OverflowException ex)
+			catch (OverflowException)
 			{
 				m_Exceptions.Add(new ID3YearFormatException(
 					this, year));
@@ -444,11 +444,11 @@ namespace HundredMilesSoftware.UltraID3Lib
 			{
 				this.Year=ID3Helper.ParseNullableShort(yearText);
 			}
-			catch (FormatException ex)
+			catch (FormatException)
 			{
 				throw new ID3YearFormatException(this, yearText);
 			}
-			catch (OverflowException ex)
+			catch (OverflowException)
 			{
 				throw new ID3YearFormatException(this, yearText);
 			}
@@ -462,11 +462,11 @@ namespace HundredMilesSoftware.UltraID3Lib
 			{
 				this.TrackNum = ID3Helper.ParseNullableByte(trackNumText);
 			}
-			catch (FormatException ex)
+			catch (FormatException)
 			{
 				throw new ID3v1TrackNumFormatException(this, trackNumText);
 			}
-			catch (OverflowException ex)
+			catch (OverflowException)
 			{
 				throw new ID3v1TrackNumFormatException(this, trackNumText);
 			}
