@@ -1,6 +1,5 @@
 using System;
 using System.Xml.Serialization;
-using Microsoft.VisualBasic.CompilerServices;
 
 namespace HundredMilesSoftware.UltraID3Lib
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using System.Xml.Serialization;
-using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 
 namespace HundredMilesSoftware.UltraID3Lib
@@ -29,7 +28,7 @@ namespace HundredMilesSoftware.UltraID3Lib
             this.m_genreNumberSeperators = new char[2] { '(', ')' };
 
             // An empty Text yields no genre parts, leaving m_genre null.
-            if (Operators.CompareString(this.Text, string.Empty, false) != 0)
+            if (!string.IsNullOrEmpty(this.Text))
             {
                 // Multiple values in the text are separated by null characters.
                 string[] genreParts = this.Text.Split('\0');
@@ -129,17 +128,16 @@ namespace HundredMilesSoftware.UltraID3Lib
             foreach (string genreValue in genreValues)
             {
                 string strGenreNumAsString = genreValue;
-                string str = strGenreNumAsString;
-                if (Operators.CompareString(str, string.Empty, false) != 0)
+                if (genreValue != string.Empty)
                 {
-                    if (Operators.CompareString(str, ID3GenreFrame.k_coverString, false) != 0)
+                    if (genreValue != ID3GenreFrame.k_coverString)
                     {
-                        if (Operators.CompareString(str, ID3GenreFrame.k_remixString, false) != 0)
+                        if (genreValue != ID3GenreFrame.k_remixString)
                         {
                             // Only parts that Versioned.IsNumeric accepts go down the numeric
                             // path, so a part such as "(17)Rock" goes to the bracket-splitting
                             // branch instead.
-                            if (Versioned.IsNumeric((object)strGenreNumAsString))
+                            if (Versioned.IsNumeric(strGenreNumAsString))
                             {
                                 strGenreNumAsString = strGenreNumAsString.Trim(m_genreNumberSeperators);
                                 try
@@ -199,9 +197,8 @@ namespace HundredMilesSoftware.UltraID3Lib
         /// </summary>
         private void AddGenreName(string genreName)
         {
-            // A null genre does not compare equal to the empty string here, so it goes down the
-            // append branch.
-            if (Operators.CompareString(this.m_genre, string.Empty, false) == 0)
+            // A null genre counts as empty, so the first name is assigned.
+            if (string.IsNullOrEmpty(this.m_genre))
             {
                 this.m_genre = genreName;
             }
@@ -232,7 +229,7 @@ namespace HundredMilesSoftware.UltraID3Lib
         {
             get
             {
-                if (Operators.CompareString(this.m_genre, string.Empty, false) != 0 || this.m_isCover || this.m_isRemix)
+                if (!string.IsNullOrEmpty(this.m_genre) || this.m_isCover || this.m_isRemix)
                     return true;
                 return false;
             }

@@ -1,7 +1,5 @@
 using System;
 using System.Xml.Serialization;
-using Microsoft.VisualBasic;
-using Microsoft.VisualBasic.CompilerServices;
 
 namespace HundredMilesSoftware.UltraID3Lib
 {
@@ -63,12 +61,12 @@ namespace HundredMilesSoftware.UltraID3Lib
 
                         // Empty names or types are recorded as exceptions, but the pair is still
                         // added so no data is lost.
-                        if (Operators.CompareString(personName, string.Empty, false) == 0)
+                        if (string.IsNullOrEmpty(personName))
                         {
                             this.Exceptions.Add(new ID3v2InvolvedPersonNameMissingException(this));
                         }
 
-                        if (Operators.CompareString(involvementType, string.Empty, false) == 0)
+                        if (string.IsNullOrEmpty(involvementType))
                         {
                             this.Exceptions.Add(new ID3v2InvolvedPersonInvolvementTypeMissingException(this));
                         }
@@ -179,7 +177,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 
             foreach (InvolvedPerson person in this.m_involvedPeople)
             {
-                if (Operators.CompareString(strResult, string.Empty, false) != 0)
+                if (!string.IsNullOrEmpty(strResult))
                 {
                     strResult = strResult + "; ";
                 }

@@ -1,6 +1,4 @@
 using System;
-using Microsoft.VisualBasic;
-using Microsoft.VisualBasic.CompilerServices;
 namespace HundredMilesSoftware.UltraID3Lib {
     /// <summary>
     /// Playlist delay frame

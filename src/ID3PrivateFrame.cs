@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Text;
-using Microsoft.VisualBasic;
-using Microsoft.VisualBasic.CompilerServices;
 namespace HundredMilesSoftware.UltraID3Lib {
     /// <summary>
     /// Private Frame

@@ -1,5 +1,3 @@
-using Microsoft.VisualBasic;
-using Microsoft.VisualBasic.CompilerServices;
 namespace HundredMilesSoftware.UltraID3Lib {
     /// <summary>
     /// Publisher name frame

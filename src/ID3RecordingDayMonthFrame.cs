@@ -1,6 +1,5 @@
 using System;
 using Microsoft.VisualBasic;
-using Microsoft.VisualBasic.CompilerServices;
 namespace HundredMilesSoftware.UltraID3Lib {
     /// <summary>
     /// Recording Day and Month frame

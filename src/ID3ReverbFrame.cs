@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using Microsoft.VisualBasic;
-using Microsoft.VisualBasic.CompilerServices;
 namespace HundredMilesSoftware.UltraID3Lib {
     /// <summary>
     /// Reverb frame

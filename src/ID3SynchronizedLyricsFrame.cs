@@ -1,4 +1,3 @@
-using Microsoft.VisualBasic.CompilerServices;
 using System;
 using System.IO;
 
@@ -184,7 +183,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 				string result;
 				// The all-empty language reads back as "", and trailing null padding is trimmed
 				// away.
-				if (Operators.CompareString(new string(this.language), new string(ID3Helper.EmptyLanguage()), TextCompare: false) != 0)
+				if (new string(this.language) != new string(ID3Helper.EmptyLanguage()))
 				{
 					string text = new string(this.language);
 					char[] trimChars = new char[1];
@@ -203,7 +202,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 				{
 					this.language = value.ToCharArray(0, 3);
 				}
-				else if (Operators.CompareString(value, string.Empty, TextCompare: false) == 0)
+				else if (string.IsNullOrEmpty(value))
 				{
 					this.language = ID3Helper.EmptyLanguage();
 				}

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using Microsoft.VisualBasic.CompilerServices;
 using HundredMilesSoftware.UltraID3Lib;
 
 namespace HundredMilesSoftware.UltraID3Lib

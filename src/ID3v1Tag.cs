@@ -55,7 +55,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 			reader.BaseStream.Position = fileSizeBytes - ID3v1_FRAME_SIZE;
 
 			id3v1Tag = new string(reader.ReadChars(3));
-			if (Strings.StrComp(id3v1Tag, "TAG", Microsoft.VisualBasic.CompareMethod.Binary) != 0)
+			if (id3v1Tag != "TAG")
 			{
 				m_ExistsInFile = false;
 				return;
@@ -124,7 +124,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 			reader.BaseStream.Position = fileSizeBytes - ID3v1_FRAME_SIZE - LYRICS200_SIGNATURE_LENGTH;
 			string signature = new string(reader.ReadChars(LYRICS200_SIGNATURE_LENGTH));
 			
-			m_HasLyrics3v2 = (Strings.StrComp(signature, "LYRICS200", Microsoft.VisualBasic.CompareMethod.Binary) == 0);
+			m_HasLyrics3v2 = (signature == "LYRICS200");
 			if (m_HasLyrics3v2)
 			{
 				reader.BaseStream.Position = fileSizeBytes - ID3v1_FRAME_SIZE - LYRICS200_SIGNATURE_LENGTH - 6;
@@ -294,15 +294,15 @@ namespace HundredMilesSoftware.UltraID3Lib
 		#region "Helper Methods"
 		private bool TagHasData()
 		{
-			if (Strings.StrComp(m_Artist, string.Empty, Microsoft.VisualBasic.CompareMethod.Binary) != 0)
+			if (!string.IsNullOrEmpty(m_Artist))
 			{
 				return true;
 			}
-			if (Strings.StrComp(m_Title, string.Empty, Microsoft.VisualBasic.CompareMethod.Binary) != 0)
+			if (!string.IsNullOrEmpty(m_Title))
 			{
 				return true;
 			}
-			if (Strings.StrComp(m_Album, string.Empty, Microsoft.VisualBasic.CompareMethod.Binary) != 0)
+			if (!string.IsNullOrEmpty(m_Album))
 			{
 				return true;
 			}
@@ -314,7 +314,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 			{
 				return true;
 			}
-			if (Strings.StrComp(m_Comments, string.Empty, Microsoft.VisualBasic.CompareMethod.Binary) != 0)
+			if (!string.IsNullOrEmpty(m_Comments))
 			{
 				return true;
 			}
@@ -415,7 +415,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 		/// </summary>
 		public void SetGenre(string genreName)
 		{
-			if (Strings.StrComp(genreName, string.Empty, Microsoft.VisualBasic.CompareMethod.Binary) == 0)
+			if (string.IsNullOrEmpty(genreName))
 			{
 				m_Genre = GenreInfoCollection.UnknownID3v1GenreNum;
 			}
