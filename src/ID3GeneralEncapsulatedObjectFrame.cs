@@ -139,7 +139,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 
             bw.Write((byte)TextEncodingType);
             bw.Write(mimeTypeBytes);
-            bw.Write((byte)0);
+            bw.Write(ID3Helper.NullByte());
             bw.Write(fileNameBytes);
             bw.Write(descBytes);
             bw.Write(new byte[ID3Helper.TerminatorLength(this.TextEncodingType)]);

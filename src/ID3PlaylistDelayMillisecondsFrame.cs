@@ -124,10 +124,8 @@ namespace HundredMilesSoftware.UltraID3Lib {
         /// </summary>
         /// <returns>String represenation of this playlist delay in milliseconds frame</returns>
         public override string ToString() {
-            string fStringReturn;
             // The format groups thousands, so 1500 prints as "1,500".
-            fStringReturn = string.Format("{0}: {1:#,##0}; Text Encoding: '{2}'", FrameName, mPlaylistDelayMilliseconds, TextEncodingType);
-            return (fStringReturn);
+            return string.Format("{0}: {1:#,##0}; Text Encoding: '{2}'", FrameName, mPlaylistDelayMilliseconds, TextEncodingType);
         }
 
     }

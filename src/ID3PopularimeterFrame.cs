@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Text;
 namespace HundredMilesSoftware.UltraID3Lib {
     /// <summary>
     /// Popuarimeter frame
@@ -22,9 +21,9 @@ namespace HundredMilesSoftware.UltraID3Lib {
         internal ID3PopularimeterFrame(byte[] rawBytes) {
 
             try {
-                int indexOfNullChar = Array.IndexOf(rawBytes, Convert.ToByte(0));
-                // Code page 28591 is ISO-8859-1, which maps each byte to exactly one character.
-                string emailAddress = new string(Encoding.GetEncoding(28591).GetChars(rawBytes, 0, indexOfNullChar));
+                int indexOfNullChar = Array.IndexOf(rawBytes, ID3Helper.NullByte());
+                // ISO-8859-1 maps each byte to exactly one character.
+                string emailAddress = new string(ID3Helper.Latin1Encoding().GetChars(rawBytes, 0, indexOfNullChar));
                 byte rating = rawBytes[indexOfNullChar + 1];
                 byte[] counterBytes = ID3Helper.SubArray(rawBytes, indexOfNullChar + 2);
                 int counter = ID3Helper.BytesToInt(counterBytes);
@@ -125,9 +124,7 @@ namespace HundredMilesSoftware.UltraID3Lib {
         /// </summary>
         /// <returns>String representation of this popularimeter frame</returns>
         public override string ToString() {
-            string fStringReturn;
-            fStringReturn = string.Format("Counter: {0}; Rating: {1}; E-Mail: '{2}'", ID3Helper.NullableToObject(Counter), ID3Helper.NullableToObject(mRating), mEMailAddress);
-            return (fStringReturn);
+            return string.Format("Counter: {0}; Rating: {1}; E-Mail: '{2}'", ID3Helper.NullableToObject(Counter), ID3Helper.NullableToObject(mRating), mEMailAddress);
         }
 
         /// <summary>
@@ -166,20 +163,17 @@ namespace HundredMilesSoftware.UltraID3Lib {
             MemoryStream memoryStream = new MemoryStream();
             BinaryWriter binaryWriter = new BinaryWriter(memoryStream);
 
-            byte[] emailBytes = Encoding.GetEncoding(28591).GetBytes(this.mEMailAddress);
+            byte[] emailBytes = ID3Helper.Latin1Encoding().GetBytes(this.mEMailAddress);
             // The counter encoding comes from the play counter base class, so it matches how that
             // frame writes its counter.
             byte[] counterBytes = base.GetFrameBytes();
 
-            var _with2 = binaryWriter;
-            _with2.Write(emailBytes);
-            _with2.Write(Convert.ToByte(0));
-            _with2.Write(this.mRating.Value);
+            binaryWriter.Write(emailBytes);
+            binaryWriter.Write(ID3Helper.NullByte());
+            binaryWriter.Write(this.mRating.Value);
 
             // counter
-            _with2.Write(counterBytes);
-
-            _with2 = null;
+            binaryWriter.Write(counterBytes);
 
             return (memoryStream.ToArray());
         }

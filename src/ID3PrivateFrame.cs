@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Text;
 namespace HundredMilesSoftware.UltraID3Lib {
     /// <summary>
     /// Private Frame
@@ -20,9 +19,9 @@ namespace HundredMilesSoftware.UltraID3Lib {
         /// byte is private data.
         /// </summary>
         internal ID3PrivateFrame(byte[] rawBytes) {
-            int indexOfNullChar = Array.IndexOf(rawBytes, Convert.ToByte(0));
-            // Code page 28591 keeps a one-to-one mapping between bytes and characters.
-            this.mOwnerIdentifier = new string(Encoding.GetEncoding(28591).GetChars(rawBytes, 0, indexOfNullChar));
+            int indexOfNullChar = Array.IndexOf(rawBytes, ID3Helper.NullByte());
+            // ISO-8859-1 keeps a one-to-one mapping between bytes and characters.
+            this.mOwnerIdentifier = new string(ID3Helper.Latin1Encoding().GetChars(rawBytes, 0, indexOfNullChar));
             this.mPrivateData = ID3Helper.SubArray(rawBytes, indexOfNullChar + 1);
         }
 
@@ -111,20 +110,17 @@ namespace HundredMilesSoftware.UltraID3Lib {
 
             // The owner is encoded with the same code page as on reading, so the bytes survive a
             // read and write round trip.
-            byte[] ownerIdentifierBytes = Encoding.GetEncoding(28591).GetBytes(this.mOwnerIdentifier);
+            byte[] ownerIdentifierBytes = ID3Helper.Latin1Encoding().GetBytes(this.mOwnerIdentifier);
 
-            var _with1 = binaryWriter;
 
             // owner identifier
-            _with1.Write(ownerIdentifierBytes);
+            binaryWriter.Write(ownerIdentifierBytes);
             // The zero byte ends the owner identifier. Without it, readers could not tell where
             // the owner stops and the binary data begins.
-            _with1.Write(Convert.ToByte(0));
+            binaryWriter.Write(ID3Helper.NullByte());
 
             // private data
-            _with1.Write(this.mPrivateData);
-
-            _with1 = null;
+            binaryWriter.Write(this.mPrivateData);
 
             return (memoryStream.ToArray());
         }
@@ -152,9 +148,7 @@ namespace HundredMilesSoftware.UltraID3Lib {
         /// </summary>
         /// <returns>A string that represents this private frame</returns>
         public override string ToString() {
-            string fStringReturn;
-            fStringReturn = string.Format("Owner Identifier: '{0}'; Length of Private Data: {1}", this.mOwnerIdentifier, this.mPrivateData.Length);
-            return (fStringReturn);
+            return string.Format("Owner Identifier: '{0}'; Length of Private Data: {1}", this.mOwnerIdentifier, this.mPrivateData.Length);
         }
 
     }

@@ -269,8 +269,6 @@ namespace HundredMilesSoftware.UltraID3Lib {
             MemoryStream memoryStream = new MemoryStream();
             BinaryWriter binaryWriter = new BinaryWriter(memoryStream);
 
-            var _with1 = binaryWriter;
-
             // Flags
             byte rightChannelRelativeVolumeAdjustmentTypeBit = (byte)rightChannelRelativeVolumeAdjustmentType;
             byte leftChannelRelativeVolumeAdjustmentTypeBit = (byte)leftChannelRelativeVolumeAdjustmentType;
@@ -282,32 +280,30 @@ namespace HundredMilesSoftware.UltraID3Lib {
             // Arguments are passed from bass down to right, so that right lands in bit 0, matching
             // the masks used when parsing.
             byte bin = this.GetByte(bassChannelRelativeVolumeAdjustmentTypeBit, centerChannelRelativeVolumeAdjustmentTypeBit, leftBackChannelRelativeVolumeAdjustmentTypeBit, rightBackChannelRelativeVolumeAdjustmentTypeBit, leftChannelRelativeVolumeAdjustmentTypeBit, rightChannelRelativeVolumeAdjustmentTypeBit);
-            _with1.Write(bin);
+            binaryWriter.Write(bin);
 
             // bits
-            _with1.Write(this.bitsForRVChange);
+            binaryWriter.Write(this.bitsForRVChange);
 
             // right, left; the values go through ID3Helper in the byte order that the reader uses
-            _with1.Write(ID3Helper.ShortToBytes(this.rightChannelRelativeVolumeChange));
-            _with1.Write(ID3Helper.ShortToBytes(this.leftChannelRelativeVolumeChange));
+            binaryWriter.Write(ID3Helper.ShortToBytes(this.rightChannelRelativeVolumeChange));
+            binaryWriter.Write(ID3Helper.ShortToBytes(this.leftChannelRelativeVolumeChange));
 
             // right, left
-            _with1.Write(ID3Helper.ShortToBytes(this.rightChannelPeakVolume));
-            _with1.Write(ID3Helper.ShortToBytes(this.leftChannelPeakVolume));
+            binaryWriter.Write(ID3Helper.ShortToBytes(this.rightChannelPeakVolume));
+            binaryWriter.Write(ID3Helper.ShortToBytes(this.leftChannelPeakVolume));
 
             // back right, back left
-            _with1.Write(ID3Helper.ShortToBytes(this.rightBackChannelRelativeVolumeChange));
-            _with1.Write(ID3Helper.ShortToBytes(this.leftBackChannelRelativeVolumeChange));
-            _with1.Write(ID3Helper.ShortToBytes(this.rightBackChannelPeakVolume));
-            _with1.Write(ID3Helper.ShortToBytes(this.leftBackChannelPeakVolume));
+            binaryWriter.Write(ID3Helper.ShortToBytes(this.rightBackChannelRelativeVolumeChange));
+            binaryWriter.Write(ID3Helper.ShortToBytes(this.leftBackChannelRelativeVolumeChange));
+            binaryWriter.Write(ID3Helper.ShortToBytes(this.rightBackChannelPeakVolume));
+            binaryWriter.Write(ID3Helper.ShortToBytes(this.leftBackChannelPeakVolume));
 
             // center, bass
-            _with1.Write(ID3Helper.ShortToBytes(this.centerChannelRelativeVolumeChange));
-            _with1.Write(ID3Helper.ShortToBytes(this.centerChannelPeakVolume));
-            _with1.Write(ID3Helper.ShortToBytes(this.bassChannelRelativeVolumeChange));
-            _with1.Write(ID3Helper.ShortToBytes(this.bassChannelPeakVolume));
-
-            _with1 = null;
+            binaryWriter.Write(ID3Helper.ShortToBytes(this.centerChannelRelativeVolumeChange));
+            binaryWriter.Write(ID3Helper.ShortToBytes(this.centerChannelPeakVolume));
+            binaryWriter.Write(ID3Helper.ShortToBytes(this.bassChannelRelativeVolumeChange));
+            binaryWriter.Write(ID3Helper.ShortToBytes(this.bassChannelPeakVolume));
 
             return (memoryStream.ToArray());
 
@@ -318,8 +314,7 @@ namespace HundredMilesSoftware.UltraID3Lib {
         /// </summary>
         /// <returns>String representation of this relative volume adjustment frame</returns>
         public override string ToString() {
-            string fStringReturn;
-            fStringReturn = string.Format(
+            return string.Format(
             "Right Vol: {0} {1}; Right Peak: {2}; Left Vol: {3} {4}; Left Peak: {5}", 
             this.rightChannelRelativeVolumeAdjustmentType, 
             this.rightChannelRelativeVolumeChange, 
@@ -328,7 +323,6 @@ namespace HundredMilesSoftware.UltraID3Lib {
             this.leftChannelRelativeVolumeChange, 
             this.leftChannelPeakVolume
             );
-            return (fStringReturn);
         }
 
         /// <summary>

@@ -153,22 +153,18 @@ namespace HundredMilesSoftware.UltraID3Lib {
             MemoryStream memoryStream = new MemoryStream();
             BinaryWriter binaryWriter = new BinaryWriter(memoryStream);
 
-            var _with1 = binaryWriter;
-
             // The write order mirrors the reading constructor byte for byte. The times go through
             // ID3Helper so that they use the same byte order ID3Helper.BytesToShort expects.
-            _with1.Write(ID3Helper.ShortToBytes(this.reverbLeftMS));
-            _with1.Write(ID3Helper.ShortToBytes(this.reverbRightMS));
-            _with1.Write(this.reverbBouncesLeft);
-            _with1.Write(this.reverbBouncesRight);
-            _with1.Write(this.reverbFeedbackLeftToLeft);
-            _with1.Write(this.reverbFeedbackLeftToRight);
-            _with1.Write(this.reverbFeedbackRightToRight);
-            _with1.Write(this.reverbFeedbackRightToLeft);
-            _with1.Write(this.premixLeftToRight);
-            _with1.Write(this.premixRightToLeft);
-
-            _with1 = null;
+            binaryWriter.Write(ID3Helper.ShortToBytes(this.reverbLeftMS));
+            binaryWriter.Write(ID3Helper.ShortToBytes(this.reverbRightMS));
+            binaryWriter.Write(this.reverbBouncesLeft);
+            binaryWriter.Write(this.reverbBouncesRight);
+            binaryWriter.Write(this.reverbFeedbackLeftToLeft);
+            binaryWriter.Write(this.reverbFeedbackLeftToRight);
+            binaryWriter.Write(this.reverbFeedbackRightToRight);
+            binaryWriter.Write(this.reverbFeedbackRightToLeft);
+            binaryWriter.Write(this.premixLeftToRight);
+            binaryWriter.Write(this.premixRightToLeft);
 
             return (memoryStream.ToArray());
         }
@@ -178,9 +174,7 @@ namespace HundredMilesSoftware.UltraID3Lib {
         /// </summary>
         /// <returns>String representation of this reverb frame</returns>
         public override string ToString() {
-            string fStringReturn;
-            fStringReturn = string.Format("Reverb Left (MS): {0}; Reverb Right (MS): {1}; Reverb Bounces Left: {2}; Reverb Bounces Right: {3}; Reverb Feedback Left To Left: {4}; Reverb Feedback Left To Right: {5}; Reverb Feedback Right To Right: {6}; Reverb Feedback Right To Left: {7}; Premix Left To Right: {8}; Premix Right To Left: {9}", this.reverbLeftMS, this.reverbRightMS, this.reverbBouncesLeft, this.reverbBouncesRight, this.reverbFeedbackLeftToLeft, this.reverbFeedbackLeftToRight, this.reverbFeedbackRightToRight, this.reverbFeedbackRightToLeft, this.premixLeftToRight, this.premixRightToLeft);
-            return (fStringReturn);
+            return string.Format("Reverb Left (MS): {0}; Reverb Right (MS): {1}; Reverb Bounces Left: {2}; Reverb Bounces Right: {3}; Reverb Feedback Left To Left: {4}; Reverb Feedback Left To Right: {5}; Reverb Feedback Right To Right: {6}; Reverb Feedback Right To Left: {7}; Premix Left To Right: {8}; Premix Right To Left: {9}", this.reverbLeftMS, this.reverbRightMS, this.reverbBouncesLeft, this.reverbBouncesRight, this.reverbFeedbackLeftToLeft, this.reverbFeedbackLeftToRight, this.reverbFeedbackRightToRight, this.reverbFeedbackRightToLeft, this.premixLeftToRight, this.premixRightToLeft);
         }
 
         /// <summary>

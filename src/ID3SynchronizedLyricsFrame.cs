@@ -251,12 +251,11 @@ namespace HundredMilesSoftware.UltraID3Lib
 			string language = ID3Helper.PadLanguage(this.Language);
 			byte[] bytes = ID3Helper.Latin1Encoding().GetBytes(language);
 			byte[] bytes2 = ID3Helper.EncodeTerminatedString(this, this.description, this.TextEncodingType);
-			BinaryWriter binaryWriter2 = binaryWriter;
-			binaryWriter2.Write((byte)this.TextEncodingType);
-			binaryWriter2.Write(bytes);
-			binaryWriter2.Write((byte)this.positionUnit);
-			binaryWriter2.Write((byte)this.contentType);
-			binaryWriter2.Write(bytes2);
+			binaryWriter.Write((byte)this.TextEncodingType);
+			binaryWriter.Write(bytes);
+			binaryWriter.Write((byte)this.positionUnit);
+			binaryWriter.Write((byte)this.contentType);
+			binaryWriter.Write(bytes2);
 			// Entries are sorted before writing, so they come out in position order whatever order
 			// they were added in.
 			this.synchronizedLyrics.Sort();
@@ -268,8 +267,8 @@ namespace HundredMilesSoftware.UltraID3Lib
 					byte[] value = ID3Helper.EncodeTerminatedString(this, synchronizedLyric.Lyric, this.textEncodingType);
 					int? position = synchronizedLyric.Position;
 					byte[] value2 = ID3Helper.IntToBytes(position.Value);
-					binaryWriter2.Write(value);
-					binaryWriter2.Write(value2);
+					binaryWriter.Write(value);
+					binaryWriter.Write(value2);
 				}
 			}
 			binaryWriter.Close();

@@ -70,10 +70,9 @@ namespace HundredMilesSoftware.UltraID3Lib
 			// text runs to the end of the frame.
 			byte[] value = ID3Helper.EncodeTerminatedString(this, this.Description, this.TextEncodingType);
 			byte[] value2 = ID3Helper.EncodeString(this, this.Text, this.TextEncodingType);
-			BinaryWriter binaryWriter2 = binaryWriter;
-			binaryWriter2.Write((byte)this.TextEncodingType);
-			binaryWriter2.Write(value);
-			binaryWriter2.Write(value2);
+			binaryWriter.Write((byte)this.TextEncodingType);
+			binaryWriter.Write(value);
+			binaryWriter.Write(value2);
 			binaryWriter.Close();
 			return memoryStream.ToArray();
 		}

@@ -43,8 +43,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 			{
 				// The language is kept even when the text fails to decode; Text then stays empty.
 				this.Language = language;
-				string text = ID3Helper.DecodeString(this, frameBytes, 4, textEncodingTypes);
-				this.Text = text;
+				this.Text = ID3Helper.DecodeString(this, frameBytes, 4, textEncodingTypes);
 			}
 			catch (ID3TagException ex)
 			{
@@ -102,12 +101,11 @@ namespace HundredMilesSoftware.UltraID3Lib
 			MemoryStream memoryStream = new MemoryStream();
 			BinaryWriter binaryWriter = new BinaryWriter(memoryStream);
 			byte[] value = ID3Helper.EncodeString(this, this.Text, this.TextEncodingType);
-			BinaryWriter binaryWriter2 = binaryWriter;
-			binaryWriter2.Write((byte)this.TextEncodingType);
+			binaryWriter.Write((byte)this.TextEncodingType);
 			// Writes the raw three chars of the language field, so an empty language is written as
 			// its stored padding.
-			binaryWriter2.Write(this.language);
-			binaryWriter2.Write(value);
+			binaryWriter.Write(this.language);
+			binaryWriter.Write(value);
 			binaryWriter.Close();
 			return memoryStream.ToArray();
 		}

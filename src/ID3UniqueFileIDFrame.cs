@@ -116,10 +116,9 @@ namespace HundredMilesSoftware.UltraID3Lib
 			// The owner is always written as Latin-1 with a single null terminator, whatever its
 			// characters.
 			byte[] buffer = ID3Helper.Latin1Encoding().GetBytes(Text);
-			BinaryWriter binaryWriter2 = binaryWriter;
-			binaryWriter2.Write(buffer);
-			binaryWriter2.Write(ID3Helper.NullByte());
-			binaryWriter2.Write(this.identifier);
+			binaryWriter.Write(buffer);
+			binaryWriter.Write(ID3Helper.NullByte());
+			binaryWriter.Write(this.identifier);
 			binaryWriter.Close();
 			return memoryStream.ToArray();
 		}
