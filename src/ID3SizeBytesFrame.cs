@@ -19,12 +19,12 @@ namespace HundredMilesSoftware.UltraID3Lib
 			{
 				// Parse errors are collected in Exceptions instead of thrown, so one bad frame
 				// does not stop the whole tag from loading.
-				long num = long.Parse(Text);
+				long size = long.Parse(Text);
 				try
 				{
 					// A zero or negative count parses fine but is rejected by the setter, and that
 					// error is collected the same way.
-					SizeBytes = num;
+					SizeBytes = size;
 				}
 				catch (ID3v2SizeBytesFormatException ex)
 				{

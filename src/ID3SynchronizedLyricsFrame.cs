@@ -70,11 +70,11 @@ namespace HundredMilesSoftware.UltraID3Lib
 				// fields after it keep their defaults.
 				this.PositionUnit = (SynchronizedLyricsPositionUnits)frameContent[4];
 				this.ContentType = (SynchronizedLyricsContentTypes)frameContent[5];
-				int num = ID3Helper.FindTerminator(frameContent, 6, this.textEncodingType);
-				this.description = ID3Helper.DecodeString(this, frameContent, 6, checked(num - 6), this.TextEncodingType);
+				int descriptionEnd = ID3Helper.FindTerminator(frameContent, 6, this.textEncodingType);
+				this.description = ID3Helper.DecodeString(this, frameContent, 6, checked(descriptionEnd - 6), this.TextEncodingType);
 				// Lyric pairs begin right after the description terminator, which is 1 byte for
 				// ISO-8859-1 and 2 for Unicode.
-				this.synchronizedLyrics = this.ParseSynchronizedLyrics(frameContent, checked(num + ID3Helper.TerminatorLength(this.TextEncodingType)));
+				this.synchronizedLyrics = this.ParseSynchronizedLyrics(frameContent, checked(descriptionEnd + ID3Helper.TerminatorLength(this.TextEncodingType)));
 			}
 			catch (ID3TagException ex)
 			{
@@ -91,7 +91,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 			checked
 			{
 				SynchronizedLyricCollection synchronizedLyricCollection = new SynchronizedLyricCollection(this);
-				int num = iSyncLyricsStart;
+				int start = iSyncLyricsStart;
 				switch (this.TextEncodingType)
 				{
 				// Each entry is text, a null byte, then a 4-byte position; for "Hi" at offset 10
@@ -99,15 +99,15 @@ namespace HundredMilesSoftware.UltraID3Lib
 				case TextEncodingTypes.ISO88591:
 					while (true)
 					{
-						int num2 = Array.IndexOf<byte>(bBytes, ID3Helper.NullByte(), num);
-						if (num2 <= -1)
+						int terminatorIndex = Array.IndexOf<byte>(bBytes, ID3Helper.NullByte(), start);
+						if (terminatorIndex <= -1)
 						{
 							break;
 						}
-						string lyric = new string(ID3Helper.Latin1Encoding().GetChars(bBytes, num, num2 - num));
-						byte[] array = ID3Helper.SubArray(bBytes, num2 + 1, 4);
-						int position = ID3Helper.BytesToInt(array);
-						num = num2 + 5;
+						string lyric = new string(ID3Helper.Latin1Encoding().GetChars(bBytes, start, terminatorIndex - start));
+						byte[] positionBytes = ID3Helper.SubArray(bBytes, terminatorIndex + 1, 4);
+						int position = ID3Helper.BytesToInt(positionBytes);
+						start = terminatorIndex + 5;
 						synchronizedLyricCollection.Add(lyric, position);
 					}
 					break;
@@ -115,15 +115,15 @@ namespace HundredMilesSoftware.UltraID3Lib
 				case TextEncodingTypes.Unicode:
 					while (true)
 					{
-						int num2 = ID3Helper.FindUnicodeTerminator(bBytes, num);
-						if (num2 <= -1)
+						int terminatorIndex = ID3Helper.FindUnicodeTerminator(bBytes, start);
+						if (terminatorIndex <= -1)
 						{
 							break;
 						}
-						string lyric = ID3Helper.DecodeUnicodeString(this, bBytes, num, num2 - num);
-						byte[] array = ID3Helper.SubArray(bBytes, num2 + 2, 4);
-						int position = ID3Helper.BytesToInt(array);
-						num = num2 + 6;
+						string lyric = ID3Helper.DecodeUnicodeString(this, bBytes, start, terminatorIndex - start);
+						byte[] positionBytes = ID3Helper.SubArray(bBytes, terminatorIndex + 2, 4);
+						int position = ID3Helper.BytesToInt(positionBytes);
+						start = terminatorIndex + 6;
 						synchronizedLyricCollection.Add(lyric, position);
 					}
 					break;
@@ -249,13 +249,13 @@ namespace HundredMilesSoftware.UltraID3Lib
 			MemoryStream memoryStream = new MemoryStream();
 			BinaryWriter binaryWriter = new BinaryWriter(memoryStream);
 			string language = ID3Helper.PadLanguage(this.Language);
-			byte[] bytes = ID3Helper.Latin1Encoding().GetBytes(language);
-			byte[] bytes2 = ID3Helper.EncodeTerminatedString(this, this.description, this.TextEncodingType);
+			byte[] languageBytes = ID3Helper.Latin1Encoding().GetBytes(language);
+			byte[] descriptionBytes = ID3Helper.EncodeTerminatedString(this, this.description, this.TextEncodingType);
 			binaryWriter.Write((byte)this.TextEncodingType);
-			binaryWriter.Write(bytes);
+			binaryWriter.Write(languageBytes);
 			binaryWriter.Write((byte)this.positionUnit);
 			binaryWriter.Write((byte)this.contentType);
-			binaryWriter.Write(bytes2);
+			binaryWriter.Write(descriptionBytes);
 			// Entries are sorted before writing, so they come out in position order whatever order
 			// they were added in.
 			this.synchronizedLyrics.Sort();
@@ -264,11 +264,11 @@ namespace HundredMilesSoftware.UltraID3Lib
 				// Entries that are not set are left out of the output.
 				if (synchronizedLyric.IsSet)
 				{
-					byte[] value = ID3Helper.EncodeTerminatedString(this, synchronizedLyric.Lyric, this.textEncodingType);
+					byte[] lyricBytes = ID3Helper.EncodeTerminatedString(this, synchronizedLyric.Lyric, this.textEncodingType);
 					int? position = synchronizedLyric.Position;
-					byte[] value2 = ID3Helper.IntToBytes(position.Value);
-					binaryWriter.Write(value);
-					binaryWriter.Write(value2);
+					byte[] positionBytes = ID3Helper.IntToBytes(position.Value);
+					binaryWriter.Write(lyricBytes);
+					binaryWriter.Write(positionBytes);
 				}
 			}
 			binaryWriter.Close();

@@ -390,13 +390,13 @@ namespace HundredMilesSoftware.UltraID3Lib
 		{
 			// The text is trimmed before parsing, so " 120 " gives 120.
 			this.Text = this.Text.Trim();
-            long num = 0;
+            long beatsPerMinute = 0;
 
 			try
 			{
-				// If parsing fails, num stays 0. The setter below then rejects the 0 as well, so
+				// If parsing fails, beatsPerMinute stays 0. The setter below then rejects the 0 as well, so
 				// text such as "abc" records two exceptions and BeatsPerMinute stays null.
-				num = long.Parse(this.Text);
+				beatsPerMinute = long.Parse(this.Text);
 			}
 			catch (FormatException)
             {
@@ -411,7 +411,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 			{
 				// When the setter throws, it does so before Text is assigned, so the original text
 				// from the file is kept.
-				this.BeatsPerMinute = num;
+				this.BeatsPerMinute = beatsPerMinute;
 			}
 			catch (ID3v2BeatsPerMinuteFormatException ex)
 			{

@@ -19,14 +19,14 @@ namespace HundredMilesSoftware.UltraID3Lib
 		protected ID3TextEncodingDescFrame(byte[] frameBytes) : base(TextEncodingTypes.ISO88591)
 		{
 			this.description = string.Empty;
-			TextEncodingTypes textEncodingTypes = (TextEncodingTypes)frameBytes[0];
-			TextEncodingType = textEncodingTypes;
+			TextEncodingTypes textEncodingType = (TextEncodingTypes)frameBytes[0];
+			TextEncodingType = textEncodingType;
 			try
 			{
 				// Everything after the encoding byte is split at the first terminator matching
 				// that encoding.
-				byte[] array = ID3Helper.SubArray(frameBytes, 1);
-				DescriptionTextPair pair = ID3Helper.SplitDescriptionAndText(this, array, textEncodingTypes);
+				byte[] content = ID3Helper.SubArray(frameBytes, 1);
+				DescriptionTextPair pair = ID3Helper.SplitDescriptionAndText(this, content, textEncodingType);
 				Description = pair.GetDescription();
 				Text = pair.GetText();
 			}
@@ -68,11 +68,11 @@ namespace HundredMilesSoftware.UltraID3Lib
 			BinaryWriter binaryWriter = new BinaryWriter(memoryStream);
 			// The description needs a terminator so a reader can find where the text starts; the
 			// text runs to the end of the frame.
-			byte[] value = ID3Helper.EncodeTerminatedString(this, this.Description, this.TextEncodingType);
-			byte[] value2 = ID3Helper.EncodeString(this, this.Text, this.TextEncodingType);
+			byte[] descriptionBytes = ID3Helper.EncodeTerminatedString(this, this.Description, this.TextEncodingType);
+			byte[] textBytes = ID3Helper.EncodeString(this, this.Text, this.TextEncodingType);
 			binaryWriter.Write((byte)this.TextEncodingType);
-			binaryWriter.Write(value);
-			binaryWriter.Write(value2);
+			binaryWriter.Write(descriptionBytes);
+			binaryWriter.Write(textBytes);
 			binaryWriter.Close();
 			return memoryStream.ToArray();
 		}

@@ -24,8 +24,8 @@ namespace HundredMilesSoftware.UltraID3Lib
 		protected ID3TextEncodingLangFrame(byte[] frameBytes) : base(TextEncodingTypes.ISO88591)
 		{
 			this.defaultLanguage = new char[] { 'e', 'n', 'g' };
-			TextEncodingTypes textEncodingTypes = (TextEncodingTypes)frameBytes[0];
-			base.TextEncodingType = textEncodingTypes;
+			TextEncodingTypes textEncodingType = (TextEncodingTypes)frameBytes[0];
+			base.TextEncodingType = textEncodingType;
 			char[] chars = ID3Helper.Latin1Encoding().GetChars(frameBytes, 1, 3);
 			string language;
 			try
@@ -43,7 +43,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 			{
 				// The language is kept even when the text fails to decode; Text then stays empty.
 				this.Language = language;
-				this.Text = ID3Helper.DecodeString(this, frameBytes, 4, textEncodingTypes);
+				this.Text = ID3Helper.DecodeString(this, frameBytes, 4, textEncodingType);
 			}
 			catch (ID3TagException ex)
 			{
@@ -100,12 +100,12 @@ namespace HundredMilesSoftware.UltraID3Lib
 		{
 			MemoryStream memoryStream = new MemoryStream();
 			BinaryWriter binaryWriter = new BinaryWriter(memoryStream);
-			byte[] value = ID3Helper.EncodeString(this, this.Text, this.TextEncodingType);
+			byte[] textBytes = ID3Helper.EncodeString(this, this.Text, this.TextEncodingType);
 			binaryWriter.Write((byte)this.TextEncodingType);
 			// Writes the raw three chars of the language field, so an empty language is written as
 			// its stored padding.
 			binaryWriter.Write(this.language);
-			binaryWriter.Write(value);
+			binaryWriter.Write(textBytes);
 			binaryWriter.Close();
 			return memoryStream.ToArray();
 		}

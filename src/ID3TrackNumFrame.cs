@@ -21,31 +21,28 @@ namespace HundredMilesSoftware.UltraID3Lib
 		{
 			// Each part is parsed and validated on its own, with errors collected rather than
 			// thrown, so "3/x" still keeps the track number 3.
-			string[] array = Text.Split(new char[]
+			string[] parts = Text.Split(Separator);
+			if (parts.Length > 0)
 			{
-				'/'
-			});
-			if (array.Length > 0)
-			{
-				string text = array[0];
-				short? num = null;
+				string numberText = parts[0];
+				short? number = null;
 				try
 				{
-					num = ID3Helper.ParseNullableShort(text);
+					number = ID3Helper.ParseNullableShort(numberText);
 				}
 				catch (FormatException)
 				{
-					Exceptions.Add(new ID3TrackNumFormatException(this, text));
+					Exceptions.Add(new ID3TrackNumFormatException(this, numberText));
 				}
 				catch (OverflowException)
 				{
-					Exceptions.Add(new ID3TrackNumFormatException(this, text));
+					Exceptions.Add(new ID3TrackNumFormatException(this, numberText));
 				}
 				try
 				{
 					// Track number is set before track count, because the count setter throws when
 					// no number is set.
-					TrackNum = num;
+					TrackNum = number;
 				}
 				catch (ID3TrackNumFormatException ex)
 				{
@@ -57,25 +54,25 @@ namespace HundredMilesSoftware.UltraID3Lib
 				}
 			}
 			// Parts after the second, as in "1/2/3", are ignored.
-			if (array.Length > 1)
+			if (parts.Length > 1)
 			{
-				string text2 = array[1];
-				short? num2 = null;
+				string countText = parts[1];
+				short? count = null;
 				try
 				{
-					num2 = ID3Helper.ParseNullableShort(text2);
+					count = ID3Helper.ParseNullableShort(countText);
 				}
 				catch (FormatException)
 				{
-					Exceptions.Add(new ID3v2TrackCountFormatException(this, text2));
+					Exceptions.Add(new ID3v2TrackCountFormatException(this, countText));
 				}
 				catch (OverflowException)
 				{
-					Exceptions.Add(new ID3v2TrackCountFormatException(this, text2));
+					Exceptions.Add(new ID3v2TrackCountFormatException(this, countText));
 				}
 				try
 				{
-					TrackCount = num2;
+					TrackCount = count;
 				}
 				catch (ID3v2TrackCountFormatException ex)
 				{
@@ -246,7 +243,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 			{
 				if (this.trackCount.HasValue)
 				{
-					this.Text = Conversions.ToString(this.trackNum) + "/" + Conversions.ToString(this.trackCount);
+					this.Text = Conversions.ToString(this.trackNum) + Separator + Conversions.ToString(this.trackCount);
 				}
 				else
 				{

@@ -17,9 +17,9 @@ namespace HundredMilesSoftware.UltraID3Lib
 		{
 			// The owner string ends at the first null byte; everything after it belongs to the
 			// identifier.
-			int num = Array.IndexOf<byte>(frameBytes, ID3Helper.NullByte());
-			Text = new string(ID3Helper.Latin1Encoding().GetChars(frameBytes, 0, num));
-			this.identifier = ID3Helper.SubArray(frameBytes, checked(num + 1));
+			int ownerEnd = Array.IndexOf<byte>(frameBytes, ID3Helper.NullByte());
+			Text = new string(ID3Helper.Latin1Encoding().GetChars(frameBytes, 0, ownerEnd));
+			this.identifier = ID3Helper.SubArray(frameBytes, checked(ownerEnd + 1));
 		}
 
 		public ID3UniqueFileIDFrame()
