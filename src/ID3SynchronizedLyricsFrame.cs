@@ -136,7 +136,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 		{
 			get
 			{
-				return "SYLT";
+				return FrameIdentifier;
 			}
 		}
 
@@ -185,9 +185,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 				// away.
 				if (new string(this.language) != new string(ID3Helper.EmptyLanguage()))
 				{
-					string text = new string(this.language);
-					char[] trimChars = new char[1];
-					result = text.Trim(trimChars);
+					result = new string(this.language).Trim('\0');
 				}
 				else
 				{
@@ -277,15 +275,13 @@ namespace HundredMilesSoftware.UltraID3Lib
 
 		public override string ToString()
 		{
-			return string.Format("Description: '{0}'; TimeStamp Format: '{1}'; Content Type: '{2}'; Lyrics Markers: {3}; Language: '{4}'; Text Encoding: {5}", new object[]
-			{
+			return string.Format("Description: '{0}'; TimeStamp Format: '{1}'; Content Type: '{2}'; Lyrics Markers: {3}; Language: '{4}'; Text Encoding: {5}",
 				this.description,
 				this.positionUnit,
 				this.contentType,
 				this.synchronizedLyrics.Count,
 				this.Language,
-				this.TextEncodingType
-			});
+				this.TextEncodingType);
 		}
 
 		public SynchronizedLyricsPositionUnits PositionUnit

@@ -210,10 +210,10 @@ namespace HundredMilesSoftware.UltraID3Lib
 
 			// The written layout mirrors the constructor: one encoding byte, then the text bytes
 			// in that encoding.
-			byte[] txtById = ID3Helper.EncodeString(this, Text, TextEncodingType);
+			byte[] txtBytes = ID3Helper.EncodeString(this, Text, TextEncodingType);
 
 			frameWriter.Write((byte)TextEncodingType);
-			frameWriter.Write(txtById);
+			frameWriter.Write(txtBytes);
 
 			return frameStream.ToArray();
 		}
@@ -561,13 +561,13 @@ namespace HundredMilesSoftware.UltraID3Lib
 				}
 
 				byte[] descAndText = ID3Helper.SubArray(frameBytes, 4);
-				DescriptionTextPair subFrames = ID3Helper.SplitDescriptionAndText(this, descAndText, txtEncType);
+				DescriptionTextPair pair = ID3Helper.SplitDescriptionAndText(this, descAndText, txtEncType);
 
 				// These are assigned only after every read has succeeded. A frame that fails
 				// part-way therefore keeps its default values rather than a partial mix.
 				Language = txtLang;
-				Description = subFrames.GetDescription();
-				Text = subFrames.GetText();
+				Description = pair.GetDescription();
+				Text = pair.GetText();
 			}
 			catch (ID3TagException ex)
 			{
@@ -605,14 +605,14 @@ namespace HundredMilesSoftware.UltraID3Lib
 			// The description is terminated so that a reader can find where the text begins. The
 			// text is last, so it needs no terminator.
 			byte[] txtDescr = ID3Helper.EncodeTerminatedString(this, Description, TextEncodingType);
-			byte[] bID3 = ID3Helper.EncodeString(this, Text, TextEncodingType);
+			byte[] txtBytes = ID3Helper.EncodeString(this, Text, TextEncodingType);
 
 			// The write order must match the read order in the byte-array constructor: encoding,
 			// 3-byte language, description, text.
 			frameWriter.Write((byte)TextEncodingType);
 			frameWriter.Write(txtLang);
 			frameWriter.Write(txtDescr);
-			frameWriter.Write(bID3);
+			frameWriter.Write(txtBytes);
 
 			return frameStream.ToArray();
 		}
@@ -909,14 +909,14 @@ namespace HundredMilesSoftware.UltraID3Lib
 
 		// These are static so we do not have to reinitialize them every time that this constructor
 		// is called.
-		private static string[] strDefsCmPa = {"/"};
+		private static string[] composerSeparators = {"/"};
 
 		internal ID3ComposersFrame(byte[] frameBytes) : base(frameBytes)
 		{
 			_composers = new ComposerCollection(this);
 			// RemoveEmptyEntries drops empty pieces, so "A//B/" gives two composers, "A" and "B".
 			// Empty text gives no composers, and IsSet is false.
-			string[] flds = this.Text.Split(strDefsCmPa, StringSplitOptions.RemoveEmptyEntries);
+			string[] flds = this.Text.Split(composerSeparators, StringSplitOptions.RemoveEmptyEntries);
 			foreach (string s in flds)
 			{
 				_composers.Add(s);
@@ -954,7 +954,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 
 		public override string FrameID
 		{
-			get { return "TCOM"; }
+			get { return ID3ComposersFrame.strConstFrameId; }
 		}
 
 		public override FrameTypes FrameType
@@ -1215,17 +1215,17 @@ namespace HundredMilesSoftware.UltraID3Lib
 		{
 			// Text is rebuilt from _duration before writing. Text assigned directly is
 			// overwritten.
-			this.GetText();
+			this.SetFrameText();
 			return base.GetFrameBytes();
 		}
 
 		public override string ToString()
 		{
-			this.GetText();
+			this.SetFrameText();
 			return base.ToString();
 		}
 
-		private void GetText()
+		private void SetFrameText()
 		{
 			// A zero duration is written as empty text.
 			if (!_duration.Equals(TimeSpan.Zero))

@@ -46,20 +46,17 @@ namespace HundredMilesSoftware.UltraID3Lib
 			{
 				// Null characters are trimmed from both ends, so stray terminators never reach the
 				// stored description.
-				char[] trimChars = new char[1];
-				this.description = value.Trim(trimChars);
+				this.description = value.Trim('\0');
 			}
 		}
 
 		public override string ToString()
 		{
-			return string.Format("{0}: '{1}'; Description: '{2}'; Text Encoding: {3}", new object[]
-			{
+			return string.Format("{0}: '{1}'; Description: '{2}'; Text Encoding: {3}",
 				this.FrameName,
 				this.Text,
 				this.Description,
-				this.TextEncodingType
-			});
+				this.TextEncodingType);
 		}
 
 		internal override byte[] GetFrameBytes()

@@ -58,9 +58,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 				string result;
 				if (new string(this.language) != new string(ID3Helper.EmptyLanguage()))
 				{
-					string text = new string(this.language);
-					char[] trimChars = new char[1];
-					result = text.Trim(trimChars);
+					result = new string(this.language).Trim('\0');
 				}
 				else
 				{
@@ -87,13 +85,11 @@ namespace HundredMilesSoftware.UltraID3Lib
 
 		public override string ToString()
 		{
-			return string.Format("{0}: '{1}'; Language: '{2}'; Text Encoding: '{3}'", new object[]
-			{
+			return string.Format("{0}: '{1}'; Language: '{2}'; Text Encoding: '{3}'",
 				this.FrameName,
 				this.Text,
 				this.Language,
-				this.TextEncodingType
-			});
+				this.TextEncodingType);
 		}
 
 		internal override byte[] GetFrameBytes()

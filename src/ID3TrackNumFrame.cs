@@ -107,7 +107,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 		{
 			get
 			{
-				return "TRCK";
+				return FrameIdentifier;
 			}
 		}
 

@@ -114,7 +114,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 			}
 
 			byte genre = reader.ReadByte();
-			m_Genre = (byte)genre;
+			m_Genre = genre;
 			if (!GenreInfoCollection.IsValidGenre(genre))
 			{
 				m_Exceptions.Add(new ID3InvalidGenreException(this, genre));
@@ -358,7 +358,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 					writer.Write(ID3Helper.Latin1Encoding().GetBytes(m_Comments.PadRight(28, '\0')));
 					// The zero separator marks the track-number layout that the reader checks at
 					// byte 28.
-					writer.Write('\0');
+					writer.Write(NULL_BYTE);
 					writer.Write(m_TrackNum.Value);
 				}
 				else
