@@ -381,7 +381,7 @@ namespace Renamerator
             // Handle the special ID3 property.
 
             string validMp3Extensions = ".mp3";
-            UltraID3 tag3 = new UltraID3();
+            UltraID3 mp3Tag = new UltraID3();
 
             foreach( Match match in Regex.Matches(buffer, @"<id3:(.*?)>", RegexOptions.IgnoreCase) )
             {
@@ -394,42 +394,42 @@ namespace Renamerator
                 if (validMp3Extensions.Contains(fileInfo.Extension.ToLower()))
                 {
                     // The tag data is read again for every ID3 token in the name.
-                    tag3.Read(fileInfo.FullName);
+                    mp3Tag.Read(fileInfo.FullName);
 
                         switch (field.ToLower())
                         {
                             case "album":
-                                newValue = tag3.Album;
+                                newValue = mp3Tag.Album;
                                 break;
                             case "artist":
-                                newValue = tag3.Artist;
+                                newValue = mp3Tag.Artist;
                                 break;
                             case "comments":
-                                newValue = tag3.Comments;
+                                newValue = mp3Tag.Comments;
                                 break;
                             case "duration":
-                                newValue = tag3.Duration.TotalSeconds.ToString();
+                                newValue = mp3Tag.Duration.TotalSeconds.ToString();
                                 break;
                             case "filename":
-                                newValue = tag3.FileName;
+                                newValue = mp3Tag.FileName;
                                 break;
                             case "genre":
-                                newValue = tag3.Genre;
+                                newValue = mp3Tag.Genre;
                                 break;
                             case "size":
-                                newValue = tag3.Size.ToString();
+                                newValue = mp3Tag.Size.ToString();
                                 break;
                             case "title":
-                                newValue = tag3.Title;
+                                newValue = mp3Tag.Title;
                                 break;
                             case "trackcount":
-                                newValue = tag3.TrackCount.ToString();
+                                newValue = mp3Tag.TrackCount.ToString();
                                 break;
                             case "tracknum":
-                                newValue = tag3.TrackNum.ToString();
+                                newValue = mp3Tag.TrackNum.ToString();
                                 break;
                             case "year":
-                                newValue = tag3.Year.ToString();
+                                newValue = mp3Tag.Year.ToString();
                                 break;
                         } 
                 }
@@ -597,9 +597,9 @@ namespace Renamerator
             }
  
             savedToolStripMenuItem.DropDownItems.Add(new ToolStripSeparator());
-            ToolStripMenuItem tempMenuItem2 = new ToolStripMenuItem("Delete Active Saved Expression");
-            tempMenuItem2.Click += new EventHandler(delItem_Click);
-            savedToolStripMenuItem.DropDownItems.Add(tempMenuItem2);
+            ToolStripMenuItem deleteMenuItem = new ToolStripMenuItem("Delete Active Saved Expression");
+            deleteMenuItem.Click += new EventHandler(delItem_Click);
+            savedToolStripMenuItem.DropDownItems.Add(deleteMenuItem);
         }
 
         private void delItem_Click(object sender, EventArgs e)
