@@ -150,8 +150,8 @@ namespace HundredMilesSoftware.UltraID3Lib {
                         }
                         byte[] centerChannelRelativeVolumeChangeBytes = ID3Helper.SubArray(rawBytes, 2 + 8 * adjustmentLength, adjustmentLength);
                         this.centerChannelRelativeVolumeChange = ID3Helper.BytesToShort(centerChannelRelativeVolumeChangeBytes);
-                        byte[] centerChannelPeakVoluemBytes = ID3Helper.SubArray(rawBytes, 2 + 9 * adjustmentLength, adjustmentLength);
-                        this.centerChannelPeakVolume = ID3Helper.BytesToShort(centerChannelPeakVoluemBytes);
+                        byte[] centerChannelPeakVolumeBytes = ID3Helper.SubArray(rawBytes, 2 + 9 * adjustmentLength, adjustmentLength);
+                        this.centerChannelPeakVolume = ID3Helper.BytesToShort(centerChannelPeakVolumeBytes);
 
                         // bass channel (only parsed if available)
                         if (rawBytes.Length > 2 + 10 * adjustmentLength) {
