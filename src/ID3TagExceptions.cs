@@ -394,8 +394,8 @@ namespace HundredMilesSoftware.UltraID3Lib
 
 			try
 			{
-				// If parsing fails, beatsPerMinute stays 0. The setter below then rejects the 0 as well, so
-				// text such as "abc" records two exceptions and BeatsPerMinute stays null.
+				// If parsing fails, beatsPerMinute stays 0. The setter below then rejects the 0 as
+				// well, so text such as "abc" records two exceptions and BeatsPerMinute stays null.
 				beatsPerMinute = long.Parse(this.Text);
 			}
 			catch (FormatException)

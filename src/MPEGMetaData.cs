@@ -520,17 +520,7 @@ namespace HundredMilesSoftware.UltraID3Lib
 							return 0;
 					}
 				case LevelTypes.MPEG2_5:
-					switch(GetBitValue(header, 2, 2))
-					{
-						case 0:
-							return 11025;
-						case 1:
-							return 12000;
-						case 2:
-							return 8000;
-						default:
-							return 0;
-					}
+					return CalcFrequency(LevelTypes.MPEG2, header) / 2;
 				default:
 					return 0;
 			}
